@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class C_ButtonsDecorCake : MonoBehaviour {
+
+	[SerializeField] private SpriteRenderer ms_spriteRenderer;
+	[SerializeField] private Sprite[]		ms_sprite;
+
+	public      int    _idButton;
+	private Transform   mh_trans;
+
+	public  void f_StartGame()
+	{
+			mh_trans = transform;
+			mh_trans.localPosition = new Vector3(-0.25f, mh_trans.localPosition.y, mh_trans.localPosition.z);
+	}
+
+	public  void f_ActivButtons(bool _activ)
+	{
+		bool activ = true;
+
+		if(_activ == false)
+		{
+			ms_spriteRenderer.sprite = ms_sprite [1];
+		}
+		else if(_activ == activ)
+		{
+			ms_spriteRenderer.sprite = ms_sprite [0];
+		}
+	}
+	public  void f_MuveButton(float _xPos)
+	{
+		mh_trans.localPosition = new Vector3 (_xPos, mh_trans.localPosition.y, mh_trans.localPosition.z);
+	}
+
+	void OnMouseDown()
+	{
+			C_SaundMananger.mc_this.f_Click(0);
+		if(C_Variable.mc_this.m_doneWork == true)
+		{
+			if(ms_spriteRenderer.sprite != ms_sprite[1])
+			{
+			C_PanelDecorCake.mc_this.f_ChoeseDecor(_idButton);
+			}
+		}
+	}
+}

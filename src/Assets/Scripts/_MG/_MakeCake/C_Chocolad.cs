@@ -1,0 +1,186 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class C_Chocolad : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject mh_particle;
+    [SerializeField]
+    private AnimationCurve ac_workChocolad;
+
+    private BoxCollider mc_collider;
+    private Vector3 m_startPos;
+
+    private Transform mh_trans;
+
+    public void f_StartGame()
+    {
+        mh_trans = transform;
+        mh_trans.localPosition = new Vector3(-2.5f, -0.3f, mh_trans.localPosition.z);
+
+        mh_trans.localRotation = new Quaternion(0, 0, 0, 1);
+        m_startPos = new Vector3(-1.0f, -0.3f, mh_trans.localPosition.z);
+
+        mh_particle.SetActive(false);
+
+        mc_collider = GetComponent<BoxCollider>();
+        mc_collider.enabled = false;
+    }
+
+    public void f_ActivLevel()
+    {
+        C_Variable.mc_this.f_SetVariable(0);
+        StartCoroutine("IEActivLevel");
+    }
+
+    IEnumerator IEActivLevel()
+    {
+        yield return new WaitForSeconds(0.5f);
+        C_Variable.mc_this.f_SetMove(new Vector2(-2.5f, -0.3f), -1.0f, -0.3f);
+        C_Animation.mc_this.f_LookRight(C_Player.mc_this._idPlayers);
+        float _step = 0.0f;
+        while (_step < 1.0f)
+        {
+            _step += 1.0f * Time.deltaTime;
+            mh_trans.localPosition = new Vector3(C_Variable.mc_this.f_MoveX(_step), C_Variable.mc_this.f_MoveY(_step), mh_trans.localPosition.z);
+            yield return null;
+        }
+        _step = 0.0f;
+        while (_step < 1.0f)
+        {
+            _step += 1.0f * Time.deltaTime;
+            mh_trans.localScale = new Vector3(C_Variable.mc_this.f_ScaleItems(_step), C_Variable.mc_this.f_ScaleItems(_step), 1.0f);
+            yield return null;
+        }
+        C_Finger.mc_this.f_FingerMuve(new Vector3(mh_trans.position.x, mh_trans.position.y), new Vector3(0.035f, -0.4f), true);
+        C_Variable.mc_this.m_activMove = true;
+        mc_collider.enabled = true;
+    }
+
+    private void OnMouseDown()
+    {
+        if (C_Variable.mc_this.m_activMove)
+        {
+            C_Finger.mc_this.f_FingerDone();
+        }
+        else if (C_Variable.mc_this.m_doneWork)
+        {
+            C_Finger.mc_this.f_FingerDone();
+            mh_particle.SetActive(true);
+        }
+    }
+
+    private void OnMouseDrag()
+    {
+        if (C_Variable.mc_this.m_activMove)
+        {
+            Vector3 _pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            _pos.z = mh_trans.position.z;
+            mh_trans.position = _pos;
+        }
+        else if (C_Variable.mc_this.m_doneWork)
+        {
+            C_SaundMananger.mc_this.f_SaundLoop(30);
+
+            float _addX = 0.0f;
+            if (mh_trans.position.x < -0.05f && mh_trans.position.x > -0.6f)
+                _addX += Input.GetAxis("Mouse X") * 2.0f * Time.deltaTime;
+            else if (mh_trans.position.x > -0.05f)
+                _addX -= 1.0f * Time.deltaTime;
+            else if (mh_trans.position.x < -0.6f)
+                _addX += 1.0f * Time.deltaTime;
+
+            mh_trans.position = new Vector3(mh_trans.position.x + _addX, mh_trans.position.y, mh_trans.position.z);
+
+            C_PlateMakeCake.mc_this.f_UsedChocolad();
+
+            C_Variable.mc_this.m_time += 1.0f * Time.deltaTime;
+            if (!C_Variable.mc_this.m_particleWork && C_Variable.mc_this.m_time > 4.0f)
+            {
+                C_Animation.mc_this.f_DoneWork(C_Player.mc_this._idPlayers);
+                C_Particle.f_ActivParticle(mh_particle.transform.position, -3.1f);
+                C_Variable.mc_this.m_particleWork = true;
+            }
+        }
+    }
+
+    private void OnMouseUp()
+    {
+        C_SaundMananger.mc_this.f_StopSaundLoop();
+        if (C_Variable.mc_this.m_activMove)
+        {
+            Ray _ray = new Ray(mh_trans.position, transform.forward);
+            RaycastHit _raycastHit;
+            if (Physics.Raycast(_ray, out _raycastHit, 10.0f))
+            {
+                if (_raycastHit.collider.CompareTag("Plate"))
+                    f_SetWork(-0.2f, 0.0f, -0.9f);
+            }
+            else
+                f_SetPos(m_startPos.x, m_startPos.y, true);
+        }
+        else if (C_Variable.mc_this.m_doneWork)
+        {
+            mh_particle.SetActive(false);
+            if (C_Variable.mc_this.m_time > 4.0f)
+                f_SetWork(m_startPos.x, m_startPos.y, 0.0f);
+        }
+    }
+
+    void f_SetPos(float _x, float _y, bool _activ)
+    {
+        C_Variable.mc_this.m_activMove = false;
+        C_Variable.mc_this.f_SetMove(mh_trans.localPosition, _x, _y);
+        StartCoroutine("IEMove", _activ);
+    }
+
+    IEnumerator IEMove(bool _activ)
+    {
+        mc_collider.enabled = false;
+        float _step = 0.0f;
+        while (_step < 1.0f)
+        {
+            _step += 2.0f * Time.deltaTime;
+            mh_trans.localPosition = new Vector3(C_Variable.mc_this.f_MoveX(_step), C_Variable.mc_this.f_MoveY(_step), mh_trans.localPosition.z);
+            yield return null;
+        }
+        C_Variable.mc_this.m_activMove = true;
+        if (!_activ)
+            C_MG_MakeCake.mc_this.f_NextStep(5);
+        else
+            mc_collider.enabled = true;
+    }
+
+    void f_SetWork(float _x, float _y, float _value)
+    {
+        C_Variable.mc_this.m_activMove = false;
+        C_Variable.mc_this.f_SetMove(mh_trans.localPosition, _x, _y);
+        StartCoroutine("IERotate", _value);
+    }
+
+    IEnumerator IERotate(float _value)
+    {
+        mc_collider.enabled = false;
+        Keyframe _startRot = new Keyframe(0, mh_trans.localRotation.z);
+        Keyframe _doneRot = new Keyframe(1, _value);
+        ac_workChocolad.MoveKey(0, _startRot);
+        ac_workChocolad.MoveKey(1, _doneRot);
+        float _step = 0.0f;
+        while (_step < 1.0f)
+        {
+            _step += 1.5f * Time.deltaTime;
+            mh_trans.localRotation = new Quaternion(0, 0, ac_workChocolad.Evaluate(_step), 1);
+            mh_trans.localPosition = new Vector3(C_Variable.mc_this.f_MoveX(_step), C_Variable.mc_this.f_MoveY(_step), mh_trans.localPosition.z);
+            yield return null;
+        }
+        if (_value == 0)
+            f_SetPos(-2.5f, -0.3f, false);
+        else
+        {
+            C_Finger.mc_this.f_FingerMuve(new Vector2(-0.5f, 0.0f), new Vector2(0.5f, 0.0f), false);
+            C_Variable.mc_this.m_doneWork = true;
+            mc_collider.enabled = true;
+        }
+    }
+}
