@@ -68,22 +68,145 @@ public static partial class SceneZero
             "mh_ballon_0", ballon0.transform, "mh_ballon_1", ballon1.transform, "ac_moveBallon_0", f_Curve(0, 0, 1, 1), "ac_moveBallon_1", f_Curve(0, 0, 1, 1));
     }
 
+    // Level 2, the garlands. Painted shapes are blank opaque bitmaps (400 canvas pixels a unit).
     static void f_Level2()
     {
         f_Add<C_MG_Garlands>("Garlands", null, 0, 0);
+
+        // Letters: painted in a row at y 0.35, glittered, then hung on the targets at y 0.55.
         C_MG_Latters latters = f_Add<C_MG_Latters>("Latters", null, 0, 0);
-        f_Set(latters, "mh_bg", new[] { f_Object("LattersBg_0", null, 0, 0, 1), f_Object("LattersBg_1", null, 0, 0, 1) });
-        C_MG_Heart heart = f_Add<C_MG_Heart>("Hearts", null, 0, 0);
-        f_Level("Hearts", heart);
-        C_MG_Human human = f_Add<C_MG_Human>("Humans", null, 0, 0);
-        f_Set(human, "mh_bg", new[] { f_Object("HumansBg_0", null, 0, 0, 1), f_Object("HumansBg_1", null, 0, 0, 1) });
+        GameObject bg0 = f_Object("LattersBg_0", null, 0, 0, 1), bg1 = f_Object("LattersBg_1", null, 0, 0, 1);
+        GameObject group = f_Object("LattersGroup", bg0, 0, 0, -5);
+        C_Latters[] letters = new C_Latters[13];
+        SpriteRenderer[] letterShapes = new SpriteRenderer[13];
+        Vector2[] starts = new Vector2[13];
+        for (int i = 0; i < 13; i++)
+        {
+            letters[i] = f_Add<C_Latters>("Latter_" + i, group, -1.2f + 0.2f * i, 0.35f);
+            letters[i]._idLatters = i;
+            letterShapes[i] = f_Renderer(letters[i].gameObject, "Latter_" + i, 0.15f, 0.15f);
+            f_Box(letters[i].gameObject, 0.15f, 0.15f, "Latters");
+            SpriteRenderer[] sequins = new SpriteRenderer[7];
+            for (int k = 0; k < 7; k++) sequins[k] = f_Renderer(f_Object("Sequin", letters[i].gameObject, -0.06f + 0.02f * k, 0, -0.1f), "Sequin", 0.02f, 0.02f);
+            C_LattersTrigger target = f_Add<C_LattersTrigger>("LatterTarget_" + i, bg1, -1.5f + 0.25f * i, 0.55f, 0);
+            f_Renderer(target.gameObject, "LatterTarget", 0.18f, 0.18f);
+            f_Box(target.gameObject, 0.18f, 0.18f, "Target");
+            f_Set(letters[i], "mh_startParent", group.transform, "mh_sequins", sequins, "c_lattersTrigger", new[] { target });
+            starts[i] = new Vector2((-1.5f + 0.25f * i) / 2, -0.225f);
+        }
+        C_BrushLatters brush = f_Brush<C_BrushLatters>("BrushLatters", bg0, "Latters", letterShapes);
+        C_SequinsLatters sequinsCannon = f_Add<C_SequinsLatters>("Sequins", bg0, 2.5f, -0.4f, -9);
+        f_Renderer(sequinsCannon.gameObject, "Sequins", 0.25f, 0.25f);
+        f_Box(sequinsCannon.gameObject, 0.25f, 0.25f);
+        f_Set(sequinsCannon, "mh_ray", f_Object("SequinsRay", sequinsCannon.gameObject, 0, 0).transform, "ac_moveX", f_Curve(0, 0, 1, 1), "ac_moveY", f_Curve(0, 0, 1, 1),
+            "mh_particle", f_Object("SequinsParticle", sequinsCannon.gameObject, 0, 0));
+        f_Set(latters, "c_laters", letters, "c_brushLatters", brush, "c_sequinsLatters", sequinsCannon, "m_posStart", starts,
+            "mh_latters", group, "mh_bg", new[] { bg0, bg1 });
+
+        // Hearts: three painted at y 0.2.
+        C_MG_Heart hearts = f_Add<C_MG_Heart>("Hearts", null, 0, 0);
+        GameObject heartsBg = f_Level("Hearts", hearts);
+        C_Heart[] heart = new C_Heart[3];
+        SpriteRenderer[] heartShapes = new SpriteRenderer[3];
+        for (int i = 0; i < 3; i++)
+        {
+            heart[i] = f_Add<C_Heart>("Heart_" + i, heartsBg, -0.6f + 0.6f * i, 0.2f, -1);
+            heart[i]._idHeart = i;
+            heartShapes[i] = f_Renderer(heart[i].gameObject, "Heart", 0.2f, 0.2f);
+        }
+        f_Set(hearts, "c_heart", heart, "c_brushHeart", f_Brush<C_BrushHeart>("BrushHeart", heartsBg, "Heart", heartShapes));
+
+        // People: three painted at y 0.2, then their faces (below) put on them.
+        C_MG_Human humans = f_Add<C_MG_Human>("Humans", null, 0, 0);
+        GameObject humansBg0 = f_Object("HumansBg_0", null, 0, 0, 1), humansBg1 = f_Object("HumansBg_1", null, 0, 0, 1);
+        C_Human[] human = new C_Human[3];
+        SpriteRenderer[] humanShapes = new SpriteRenderer[3];
+        C_HumanFace[] humanFace = new C_HumanFace[3];
+        C_Face[] face = new C_Face[3];
+        for (int i = 0; i < 3; i++)
+        {
+            human[i] = f_Add<C_Human>("Human_" + i, humansBg0, -0.6f + 0.6f * i, 0.2f, -1);
+            human[i]._idHeart = i;
+            humanShapes[i] = f_Renderer(human[i].gameObject, "Human", 0.2f, 0.2f);
+            humanFace[i] = f_Add<C_HumanFace>("HumanFace_" + i, humansBg1, -0.6f + 0.6f * i, 0.3f, 0);
+            f_Set(humanFace[i], "mh_target", f_Object("HumanFaceTarget", humanFace[i].gameObject, 0, 0.05f).transform,
+                "mh_boxCollider", f_Box(humanFace[i].gameObject, 0.3f, 0.3f, "Human"), "mh_SpriteRenderer", f_Renderer(humanFace[i].gameObject, "HumanFace"));
+            face[i] = f_Add<C_Face>("Face_" + i, humansBg1, -0.6f + 0.6f * i, -0.6f, -2);
+            f_Renderer(face[i].gameObject, "Face", 0.2f, 0.2f);
+            f_Box(face[i].gameObject, 0.2f, 0.2f);
+        }
+        f_Set(humans, "c_human", human, "c_humanFace", humanFace, "c_face", face, "mh_bg", new[] { humansBg0, humansBg1 },
+            "c_brushHuman", f_Brush<C_BrushHuman>("BrushHuman", humansBg0, "Heart", humanShapes));
+
+        // Flowers: four painted at y 0.2, then their centres (below) put on them.
         C_MG_Flowers flowers = f_Add<C_MG_Flowers>("Flowers", null, 0, 0);
-        f_Set(flowers, "mh_bg", new[] { f_Object("FlowersBg_0", null, 0, 0, 1), f_Object("FlowersBg_1", null, 0, 0, 1) });
+        GameObject flowersBg0 = f_Object("FlowersBg_0", null, 0, 0, 1), flowersBg1 = f_Object("FlowersBg_1", null, 0, 0, 1);
+        C_Flowers[] flower = new C_Flowers[4];
+        SpriteRenderer[] flowerShapes = new SpriteRenderer[4];
+        C_FlowersTarget[] flowerTarget = new C_FlowersTarget[4];
+        C_FlowersCenter[] flowerCenter = new C_FlowersCenter[4];
+        for (int i = 0; i < 4; i++)
+        {
+            flower[i] = f_Add<C_Flowers>("Flower_" + i, flowersBg0, -0.9f + 0.6f * i, 0.2f, -1);
+            flower[i]._idLatters = i;
+            flowerShapes[i] = f_Renderer(flower[i].gameObject, "Flower", 0.2f, 0.2f);
+            flowerTarget[i] = f_Add<C_FlowersTarget>("FlowerTarget_" + i, flowersBg1, -0.9f + 0.6f * i, 0.3f, 0);
+            f_Set(flowerTarget[i], "mh_boxCollider", f_Box(flowerTarget[i].gameObject, 0.3f, 0.3f, "Flower"),
+                "mh_SpriteRenderer", f_Renderer(flowerTarget[i].gameObject, "FlowerTarget"));
+            flowerCenter[i] = f_Add<C_FlowersCenter>("FlowerCenter_" + i, flowersBg1, -0.9f + 0.6f * i, -0.6f, -2);
+            f_Renderer(flowerCenter[i].gameObject, "FlowerCenter", 0.15f, 0.15f);
+            f_Box(flowerCenter[i].gameObject, 0.15f, 0.15f);
+        }
+        f_Set(flowers, "c_flowers", flower, "c_flowersTarget", flowerTarget, "c_flowersCenter", flowerCenter, "mh_bg", new[] { flowersBg0, flowersBg1 },
+            "c_brushFlowers", f_Brush<C_BrushFlowers>("BrushFlowers", flowersBg0, "Flowers", flowerShapes));
+
+        // The big garland: 4 flowers, 3 hearts, 3 people (y -0.7) onto their targets (y 0.3).
         C_MG_PutGarlands put = f_Add<C_MG_PutGarlands>("PutGarlands", null, 0, 0);
-        f_Level("PutGarlands", put);
-        C_ButtonNext_Garlands next = f_Add<C_ButtonNext_Garlands>("GarlandsNext", null, 2.2f, 0.8f, -9);
+        GameObject putBg = f_Level("PutGarlands", put);
+        GameObject work = f_Object("GarlandWork", putBg, 0, 0, -1);
+        GameObject garland = f_Object("Garland", putBg, 0, 0.48f, -9);
+        C_GarlandMuve[] pieces = new C_GarlandMuve[10];
+        SpriteRenderer[] targets = new SpriteRenderer[10];
+        string[] tags = { "Flower", "Heart", "Human" };
+        for (int i = 0; i < 10; i++)
+        {
+            int kind = i < 4 ? 0 : i < 7 ? 1 : 2;
+            pieces[i] = f_Add<C_GarlandMuve>("GarlandPiece_" + i, putBg, -1.5f + 0.33f * i, -0.7f, -2);
+            pieces[i]._idGarland = kind;
+            f_Renderer(pieces[i].gameObject, "GarlandPiece_" + tags[kind], 0.2f, 0.2f);
+            f_Box(pieces[i].gameObject, 0.2f, 0.2f);
+            GameObject target = f_Object("GarlandTarget_" + i, work, -1.5f + 0.33f * i, 0.3f, 0);
+            targets[i] = f_Renderer(target, "GarlandTarget", 0.2f, 0.2f);
+            f_Box(target, 0.2f, 0.2f, tags[kind]);
+        }
+        f_Set(put, "c_garlandMuve", pieces, "mh_garland", garland.transform, "mh_garlandWork", work,
+            "ms_garlandSpriteRenderer", f_Renderer(garland, "Garland", 3, 0.3f), "ms_targetSpriteRenderer", targets,
+            "ms_garlandSprite", f_Sprites("Garland", 2), "ac_muveGarland", f_Curve(0, 0.48f, 1, 0.7f));
+
+        C_ButtonNext_Garlands next = f_Add<C_ButtonNext_Garlands>("GarlandsNext", null, 2.2f, 0.8f, 0);
+        f_Renderer(next.gameObject, "Next");
         f_Box(next.gameObject, 0.3f, 0.3f);
         f_Set(next, "ac_moveButton", f_Curve(0, 2.2f, 1, 1.55f));
+    }
+
+    // A painting brush: its tip (the ray) is where the mouse holds it; it paints the given shapes.
+    static T f_Brush<T>(string name, GameObject bg, string suffix, SpriteRenderer[] shapes) where T : MonoBehaviour, new()
+    {
+        T brush = f_Add<T>(name, bg, -2.5f, -0.2f, -9);
+        f_Renderer(brush.gameObject, name, 0.2f, 0.2f);
+        f_Box(brush.gameObject, 0.2f, 0.2f);
+        Texture2D[] textures = new Texture2D[shapes.Length];
+        Transform[] transforms = new Transform[shapes.Length];
+        Sprite[] sprites = new Sprite[shapes.Length];
+        for (int i = 0; i < shapes.Length; i++)
+        {
+            sprites[i] = shapes[i].sprite;
+            textures[i] = sprites[i].texture;
+            transforms[i] = shapes[i].transform;
+        }
+        f_Set(brush, "mh_ray", f_Object(name + "Ray", brush.gameObject, 0, 0).transform, "mh_texture" + suffix, textures, "mh_trans" + suffix, transforms,
+            "ms_sprite" + suffix, sprites, "m_color", new Color(1, 0.3f, 0.5f), "ac_rotate", f_Curve(0, 0, 1, 0));
+        return brush;
     }
 
     static void f_Level3() => f_Level("DrawingBoard", f_Add<C_MG_DrawingBoard>("DrawingBoard", null, 0, 0));

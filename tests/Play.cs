@@ -14,15 +14,15 @@ public static class Play
 
     public static string Log => ms_log.ToString();
 
+    static readonly (FieldInfo field, object value)[] ms_statics = typeof(C_GameMananger).Assembly.GetTypes()
+        .Where(t => !t.IsGenericTypeDefinition)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
+
     // A new launch: the game's statics back to their start values, then scene 0 and its first frame.
     public static void f_Start(params string[] commands)
     {
-        foreach (Type t in typeof(C_GameMananger).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
-        {
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            t.TypeInitializer?.Invoke(null, null);
-        }
+        foreach ((FieldInfo field, object value) in ms_statics) field.SetValue(null, value);
         ms_log = new StringWriter();
         Console.SetOut(ms_log);
         Program.f_Start();

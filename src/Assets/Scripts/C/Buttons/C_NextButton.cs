@@ -14,6 +14,7 @@ public class C_NextButton : MonoBehaviour
 		{
 			mc_this = this;
 		}
+		OnClicked = null;
 		this.mh_trans = base.transform;
 		base.GetComponent<BoxCollider>().enabled = false;
 	}
