@@ -209,7 +209,33 @@ public static partial class SceneZero
         return brush;
     }
 
-    static void f_Level3() => f_Level("DrawingBoard", f_Add<C_MG_DrawingBoard>("DrawingBoard", null, 0, 0));
+    // Level 3: the board (-0.2, 0.1), 2 x 1.4; the palette slides in at x 1.45 with four colours
+    // at y 0.45, 0.15, -0.15, -0.45; the sponge waits at (-1.1, -0.7).
+    static void f_Level3()
+    {
+        C_MG_DrawingBoard game = f_Add<C_MG_DrawingBoard>("DrawingBoard", null, 0, 0);
+        GameObject bg = f_Level("DrawingBoard", game);
+        GameObject board = f_Object("BoardSurface", bg, -0.2f, 0.1f, -1);
+        SpriteRenderer surface = f_Renderer(board, "Board", 2, 1.4f);
+        C_DrawBoard pen = f_Add<C_DrawBoard>("BoardPen", bg, 0, 0, -2);
+        f_Set(pen, "mh_textureBoard", new[] { surface.sprite.texture }, "mh_transBoard", new[] { board.transform },
+            "ms_spriteBoard", new[] { surface.sprite }, "m_color", new Color(0, 0, 1));
+        GameObject panel = f_Object("ColorPanel", bg, 2.3f, 0, -2);
+        Color[] colors = { new Color(0, 0, 1), new Color(1, 0, 0), new Color(0, 0.8f, 0), new Color(1, 1, 0) };
+        for (int i = 0; i < 4; i++)
+        {
+            C_ColorDraw color = f_Add<C_ColorDraw>("Color_" + i, panel, 0, 0.45f - 0.3f * i, 0);
+            f_Renderer(color.gameObject, "Color_" + i, 0.25f, 0.25f);
+            f_Box(color.gameObject, 0.25f, 0.25f);
+            f_Set(color, "_color", colors[i]);
+        }
+        f_Renderer(f_Add<C_TargetColor>("ColorMarker", panel, 0, 0.45f, -0.5f).gameObject, "ColorMarker");
+        C_WispBoard wisp = f_Add<C_WispBoard>("Sponge", bg, -2.5f, -0.7f, -3);
+        f_Renderer(wisp.gameObject, "Sponge", 0.25f, 0.2f);
+        f_Box(wisp.gameObject, 0.25f, 0.2f);
+        f_Set(wisp, "mh_ray", f_Object("SpongeRay", wisp.gameObject, 0, 0).transform, "mh_color", new Color(1, 1, 1));
+        f_Set(game, "c_wispBoard", wisp, "mh_panelTrans", panel.transform, "ac_movePanel", f_Curve(0, 2.3f, 1, 1.45f));
+    }
 
     static void f_Level4() => f_Level("RoomDecor", f_Add<C_MG_RoomDecor>("RoomDecor", null, 0, 0));
 

@@ -4,19 +4,19 @@ using Xunit;
 
 public class Level1And2Tests
 {
-    static string F(float v) => v.ToString("0.###", CultureInfo.InvariantCulture);
+    public static string F(float v) => v.ToString("0.###", CultureInfo.InvariantCulture);
 
     // Drags the named object with the mouse so that the object (held `lift` above the mouse) lands on (x, y).
-    static void f_Drag(string name, float x, float y, float lift)
+    public static void f_Drag(string name, float x, float y, float lift)
     {
         Vector3 from = Play.f_Pos(name);
         Play.f_Do($"down {F(from.x)} {F(from.y)}", $"move {F(x)} {F(y - lift)} 0.5", "up", "wait 0.8");
     }
 
-    static void f_DragOnto(string name, string target, float lift) => f_Drag(name, Play.f_Pos(target).x, Play.f_Pos(target).y, lift);
+    public static void f_DragOnto(string name, string target, float lift) => f_Drag(name, Play.f_Pos(target).x, Play.f_Pos(target).y, lift);
 
     // Paints rows from y0 to y1 (world) across x0..x1 with the brush that waits at (bx, by).
-    static void f_Paint(float bx, float by, float x0, float x1, params float[] rows)
+    public static void f_Paint(float bx, float by, float x0, float x1, params float[] rows)
     {
         Play.f_Do($"down {F(bx)} {F(by)}");
         bool right = true;
@@ -56,7 +56,16 @@ public class Level1And2Tests
     {
         Play.f_Start(MenuTests.ToLevel1);
         Play.f_Do("click 1.55 -0.8", "wait 6");
+        f_PlayLevel2();
 
+        Assert.Equal(3, Build.f_Get<int>(C_GameMananger.mc_this, "m_idLevel"));
+        Assert.False(Play.f_Find("PutGarlandsBg").activeSelf);
+        Assert.True(Play.f_Find("DrawingBoardBg").activeSelf);
+        Play.f_NoErrors();
+    }
+
+    public static void f_PlayLevel2()
+    {
         // Letters: paint, glitter, Next; hang each on its target (a miss goes back first), Next.
         f_Paint(-0.9f, -0.25f, -1.35f, 1.35f, 0.39f, 0.31f);
         Assert.Contains("TextureCanvasY bitmap 12 painted 100 %", Play.Log);
@@ -85,9 +94,5 @@ public class Level1And2Tests
         // The big garland: each piece onto a target of its kind.
         for (int i = 0; i < 10; i++) f_DragOnto("GarlandPiece_" + i, "GarlandTarget_" + i, 0.2f);
         Play.f_Do("wait 3", "click 1.55 0.8", "wait 6");
-
-        Assert.Equal(3, Build.f_Get<int>(C_GameMananger.mc_this, "m_idLevel"));
-        Assert.False(Play.f_Find("PutGarlandsBg").activeSelf);
-        Assert.True(Play.f_Find("DrawingBoardBg").activeSelf);
     }
 }

@@ -59,6 +59,7 @@ namespace com.plugin.draw.mylibrary
         public void touchUp(float x, float y)
         {
             Stroke(x / m_scale, y / m_scale);
+            Console.WriteLine($"TextureCanvasY stroke colour {m_color[0]:0.##},{m_color[1]:0.##},{m_color[2]:0.##} width {m_strokeWidth}");
             for (int i = 0; i < ml_bitmaps.Count; i++)
                 Console.WriteLine($"TextureCanvasY bitmap {i} painted {Share(ml_bitmaps[i]):P0}");
         }
