@@ -6,6 +6,7 @@ public static partial class SceneZero
 {
     static C_Player m_player;
     static Transform m_giftsBoxHold;
+    static Transform m_lettersGarland;
 
     // The four characters in a row, 2.85 apart, each with its animator and its three kinds of clothes.
     static void f_Player()
@@ -80,6 +81,8 @@ public static partial class SceneZero
         C_Latters[] letters = new C_Latters[13];
         SpriteRenderer[] letterShapes = new SpriteRenderer[13];
         Vector2[] starts = new Vector2[13];
+        GameObject garlandOfLetters = f_Object("LattersGarland", bg1, 0, 0.55f, 0);
+        m_lettersGarland = garlandOfLetters.transform;
         for (int i = 0; i < 13; i++)
         {
             letters[i] = f_Add<C_Latters>("Latter_" + i, group, -1.2f + 0.2f * i, 0.35f);
@@ -88,7 +91,7 @@ public static partial class SceneZero
             f_Box(letters[i].gameObject, 0.15f, 0.15f, "Latters");
             SpriteRenderer[] sequins = new SpriteRenderer[7];
             for (int k = 0; k < 7; k++) sequins[k] = f_Renderer(f_Object("Sequin", letters[i].gameObject, -0.06f + 0.02f * k, 0, -0.1f), "Sequin", 0.02f, 0.02f);
-            C_LattersTrigger target = f_Add<C_LattersTrigger>("LatterTarget_" + i, bg1, -1.5f + 0.25f * i, 0.55f, 0);
+            C_LattersTrigger target = f_Add<C_LattersTrigger>("LatterTarget_" + i, garlandOfLetters, -1.5f + 0.25f * i, 0, 0);
             f_Renderer(target.gameObject, "LatterTarget", 0.18f, 0.18f);
             f_Box(target.gameObject, 0.18f, 0.18f, "Target");
             f_Set(letters[i], "mh_startParent", group.transform, "mh_sequins", sequins, "c_lattersTrigger", new[] { target });
@@ -237,7 +240,74 @@ public static partial class SceneZero
         f_Set(game, "c_wispBoard", wisp, "mh_panelTrans", panel.transform, "ac_movePanel", f_Curve(0, 2.3f, 1, 1.45f));
     }
 
-    static void f_Level4() => f_Level("RoomDecor", f_Add<C_MG_RoomDecor>("RoomDecor", null, 0, 0));
+    // Level 4: the side buttons at x -1.58 (y 0.45 balloons, 0.15 letters and garland, -0.15 cupcakes,
+    // -0.45 board); the panel at x 1.53 (its items at y 0.3 and -0.1); the cupcake places at y -0.5.
+    static void f_Level4()
+    {
+        C_MG_RoomDecor game = f_Add<C_MG_RoomDecor>("RoomDecor", null, 0, 0);
+        GameObject bg = f_Level("RoomDecor", game);
+        C_PanelController controller = f_Add<C_PanelController>("DecorPanelController", bg, 0, 0, -1);
+        GameObject leftAnchor = f_Object("DecorLeftAnchor", bg, -1.78f, 0, -1);
+        GameObject rightAnchor = f_Object("DecorRightAnchor", bg, 1.78f, 0, -1);
+        C_ButtonDecor[] buttons = new C_ButtonDecor[4];
+        for (int i = 0; i < 4; i++)
+        {
+            buttons[i] = f_Add<C_ButtonDecor>("DecorButton_" + i, leftAnchor, -0.2f, 0.45f - 0.3f * i, 0);
+            buttons[i]._idButton = i;
+            f_Renderer(buttons[i].gameObject, "DecorButton", 0.25f, 0.25f);
+            f_Box(buttons[i].gameObject, 0.25f, 0.25f);
+        }
+        C_PanelDecor panel = f_Add<C_PanelDecor>("DecorPanel", rightAnchor, 0.3f, 0, 0);
+        f_Renderer(panel.gameObject, "DecorPanel", 0.5f, 2);
+        f_Box(panel.gameObject, 0.5f, 2, "Panel");
+        GameObject[] parents = new GameObject[6];
+        for (int i = 0; i < 3; i++) parents[i] = f_Object("DecorPanelItems_" + i, panel.gameObject, 0, 0, -0.5f);
+        parents[3] = f_Object("RoomBallons", bg, 0, 0, -1);
+        parents[4] = f_Object("RoomGarlands", bg, 0, 0, -1);
+        parents[5] = f_Object("RoomKekses", bg, 0, 0, -1);
+        f_Set(panel, "mh_parentDecor", parents);
+
+        GameObject ballon = Host.f_Prefab("Prefabs/BallonDecor", "BallonDecor");
+        f_Add<C_BallonDecor>(ballon);
+        f_Renderer(ballon, "Ballon", 0.25f, 0.3f);
+        f_Box(ballon, 0.25f, 0.3f);
+        GameObject keks = Host.f_Prefab("Prefabs/KeksDecor", "KeksDecor");
+        f_Add<C_KeksDekor>(keks);
+        f_Renderer(keks, "Keks", 0.25f, 0.25f);
+        f_Box(keks, 0.25f, 0.25f, "Keks");
+        for (int i = 0; i < 2; i++)
+        {
+            C_PanelButtonRoom ballonButton = f_Add<C_PanelButtonRoom>("BallonButton_" + i, parents[0], 0, 0.3f - 0.4f * i, 0);
+            C_PanelButtonRoom keksButton = f_Add<C_PanelButtonRoom>("KeksButton_" + i, parents[2], 0, 0.3f - 0.4f * i, 0);
+            keksButton._idButton = 1;
+            f_Set(ballonButton, "mh_prefabs", ballon);
+            f_Set(keksButton, "mh_prefabs", keks);
+            foreach (C_PanelButtonRoom b in new[] { ballonButton, keksButton })
+            {
+                f_Renderer(b.gameObject, b.name, 0.25f, 0.25f);
+                f_Box(b.gameObject, 0.25f, 0.25f);
+            }
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject place = f_Object("KeksTarget_" + i, bg, -1 + 0.5f * i, -0.5f, -0.5f);
+            place.tag = "KeksTarget";
+            place.layer = 8;
+            f_Add<BoxCollider2D>(place).size = new Vector2(0.1f, 0.1f);
+        }
+
+        C_LettersDecorMuve letters = f_Add<C_LettersDecorMuve>("LettersDecor", parents[1], 0, 0);
+        f_Box(letters.gameObject, 0.4f, 0.3f);
+        C_GarlandDecorMuve garland = f_Add<C_GarlandDecorMuve>("GarlandDecor", parents[1], 0, 0);
+        f_Renderer(garland.gameObject, "GarlandDecor", 0.5f, 0.3f);
+        f_Box(garland.gameObject, 0.5f, 0.3f);
+        GameObject board = f_Object("RoomBoard", bg, 0.3f, 0.4f, -0.5f);
+        f_Renderer(board, "RoomBoard", 0.8f, 0.5f);
+        f_Set(controller, "c_buttonDecor", buttons, "mh_board", board, "mh_leftAnchor", leftAnchor.transform, "mh_rightAnchor", rightAnchor.transform,
+            "mh_panel", panel.transform, "ms_OnButton", f_Sprites("DecorButtonOn", 4), "ms_OffButton", f_Sprites("DecorButtonOff", 4));
+        f_Set(game, "c_garlandDecorMuve", garland, "c_lettersDecorMuve", letters, "mh_lettersGarland", m_lettersGarland,
+            "mh_lettersGarlandParent", letters.transform);
+    }
 
     static void f_Level5() => f_Level("MakeCake", f_Add<C_MG_MakeCake>("MakeCake", null, 0, 0));
 
