@@ -7,16 +7,16 @@ public class Level1And2Tests
     public static string F(float v) => v.ToString("0.###", CultureInfo.InvariantCulture);
 
     // Drags the named object with the mouse so that the object (held `lift` above the mouse) lands on (x, y).
-    public static void f_Drag(string name, float x, float y, float lift)
+    internal static void f_Drag(string name, float x, float y, float lift)
     {
         Vector3 from = Play.f_Pos(name);
         Play.f_Do($"down {F(from.x)} {F(from.y)}", $"move {F(x)} {F(y - lift)} 0.5", "up", "wait 0.8");
     }
 
-    public static void f_DragOnto(string name, string target, float lift) => f_Drag(name, Play.f_Pos(target).x, Play.f_Pos(target).y, lift);
+    internal static void f_DragOnto(string name, string target, float lift) => f_Drag(name, Play.f_Pos(target).x, Play.f_Pos(target).y, lift);
 
     // Paints rows from y0 to y1 (world) across x0..x1 with the brush that waits at (bx, by).
-    public static void f_Paint(float bx, float by, float x0, float x1, params float[] rows)
+    internal static void f_Paint(float bx, float by, float x0, float x1, params float[] rows)
     {
         Play.f_Do($"down {F(bx)} {F(by)}");
         bool right = true;
@@ -64,7 +64,7 @@ public class Level1And2Tests
         Play.f_NoErrors();
     }
 
-    public static void f_PlayLevel2()
+    internal static void f_PlayLevel2()
     {
         // Letters: paint, glitter, Next; hang each on its target (a miss goes back first), Next.
         f_Paint(-0.9f, -0.25f, -1.35f, 1.35f, 0.39f, 0.31f);

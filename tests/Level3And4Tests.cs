@@ -2,7 +2,7 @@ using Xunit;
 
 public class Level3And4Tests
 {
-    public static void f_ToLevel3()
+    internal static void f_ToLevel3()
     {
         Play.f_Start(MenuTests.ToLevel1);
         Play.f_Do("click 1.55 -0.8", "wait 6");
