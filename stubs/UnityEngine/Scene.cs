@@ -153,8 +153,10 @@ namespace UnityEngine
             EndOfFrame();
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours() =>
-            ml_kept.SelectMany(Tree).Concat(All()).SelectMany(g => g.ml_components).OfType<MonoBehaviour>();
+        // The objects kept by DontDestroyOnLoad, then the scene's.
+        internal static IEnumerable<GameObject> Everything() => ml_kept.SelectMany(Tree).Concat(All());
+
+        static IEnumerable<MonoBehaviour> Behaviours() => Everything().SelectMany(g => g.ml_components).OfType<MonoBehaviour>();
 
         static void EndOfFrame()
         {

@@ -215,7 +215,7 @@ namespace UnityEngine
         }
 
         public static GameObject f_Find(string name) =>
-            Scene.ml_kept.SelectMany(Scene.Tree).Concat(Scene.All()).FirstOrDefault(g => g.name == name);
+            Scene.Everything().FirstOrDefault(g => g.name == name);
     }
 }
 
