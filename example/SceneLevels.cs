@@ -309,10 +309,6 @@ public static partial class SceneZero
             "mh_lettersGarlandParent", letters.transform);
     }
 
-    static void f_Level5() => f_Level("MakeCake", f_Add<C_MG_MakeCake>("MakeCake", null, 0, 0));
-
-    static void f_Level6() => f_Level("Stove", f_Add<C_MG_Stove>("Stove", null, 0, 0));
-
     static void f_Level7() => f_Level("CakeMode", f_Add<C_MG_CakeMode>("CakeMode", null, 0, 0));
 
     static void f_Level8()
