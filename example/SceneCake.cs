@@ -1,4 +1,4 @@
-// Scene 0, the cake levels: 5 (make the cake) and 6 (the stove).
+// Scene 0, the cake levels: 5 (make the cake), 6 (the stove) and 7 (cut, cream and decorate it).
 using UnityEngine;
 using static Build;
 
@@ -118,5 +118,120 @@ public static partial class SceneZero
         GameObject timer = f_Object("StoveTimer", bg, 1.1f, 0.7f, -2);
         f_Set(game, "c_stoveDoor", door, "c_cakeStove", tin, "c_buttonStove", button, "mh_timerTransform", timer.transform,
             "mt_timer", f_Add<TextMesh>(timer));
+    }
+
+    // Level 7: the layers at y -0.1, -0.25, -0.36 (x 0, 0.8 wide); the cut lines at y -0.175 and -0.31;
+    // the knife waits at (1, -0.44); the tubes at x 1.1 (y 0.45, 0.1, -0.25); each layer's cream 0.07
+    // above it; the decor buttons at x -1.58 and the panel at x 1.52 as in level 4 (candles the fourth
+    // kind); the cake's top (2D KeksTarget, layer 8) around (0, -0.05).
+    static void f_Level7()
+    {
+        C_MG_CakeMode game = f_Add<C_MG_CakeMode>("CakeMode", null, 0, 0);
+        GameObject bg = f_Level("CakeMode", game);
+        Transform[] layers = new Transform[3];
+        GameObject[] creams = new GameObject[3];
+        Vector3[] creamPos = new Vector3[3];
+        SpriteRenderer[] creamRenderers = new SpriteRenderer[3];
+        string[] colours = { "White", "Yelow", "Brown" };
+        Sprite[][] creamSprites = new Sprite[3][];
+        Texture2D[][] creamTextures = new Texture2D[3][];
+        for (int c = 0; c < 3; c++)
+        {
+            creamSprites[c] = new Sprite[3];
+            creamTextures[c] = new Texture2D[3];
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            layers[i] = f_Object("CakeLayer_" + i, bg, 0, -0.1f, -0.6f).transform;
+            f_Renderer(layers[i].gameObject, "CakeLayer", 0.8f, 0.14f);
+            creamPos[2 - i] = new Vector3(0, 0.07f, -0.05f);
+            creams[2 - i] = f_Object("Cream_" + (2 - i), layers[i].gameObject, 0, 0.07f, -0.05f);
+            creamRenderers[2 - i] = f_Renderer(creams[2 - i], "Cream", 0.7f, 0.06f);
+            for (int c = 0; c < 3; c++)
+                creamTextures[c][2 - i] = (creamSprites[c][2 - i] = f_Sprite($"Cream{colours[c]}_{2 - i}", 0.7f, 0.06f)).texture;
+        }
+        C_Cream cream = f_Add<C_Cream>("CakeCream", bg, 0, 0);
+        f_Set(cream, "mh_textureCakeWhite", creamTextures[0], "mh_textureCakeYelow", creamTextures[1], "mh_textureCakeBrown", creamTextures[2],
+            "ms_spriteCakeWhite", creamSprites[0], "ms_spriteCakeYelow", creamSprites[1], "ms_spriteCakeBrown", creamSprites[2],
+            "mh_transCake", new Transform[0], "mh_cream", creams, "ms_creamSpriteRenderer", creamRenderers, "pos", creamPos);
+
+        GameObject[] lines = new GameObject[2];
+        SpriteRenderer[] lineShapes = new SpriteRenderer[2];
+        for (int i = 0; i < 2; i++) lineShapes[i] = f_Renderer(lines[i] = f_Object("CutLine_" + i, bg, 0, -0.175f - 0.135f * i, -1), "CutLine", 0.7f, 0.02f);
+        C_Knife knife = f_Add<C_Knife>("Knife", bg, 2.5f, -0.44f, -3);
+        f_Renderer(knife.gameObject, "Knife", 0.4f, 0.1f);
+        f_Box(knife.gameObject, 0.4f, 0.1f);
+        f_Set(knife, "mh_ray", f_Object("KnifeRay", knife.gameObject, 0, 0).transform, "mh_textureCake", new[] { lineShapes[0].sprite.texture, lineShapes[1].sprite.texture },
+            "mh_transCake", new[] { lines[0].transform, lines[1].transform }, "ms_spriteCake", new[] { lineShapes[0].sprite, lineShapes[1].sprite },
+            "mh_line", lines, "m_color", new Color(0.9f, 0.8f, 0.6f));
+
+        C_TubeMove[] tubes = new C_TubeMove[3];
+        for (int i = 0; i < 3; i++)
+        {
+            tubes[i] = f_Add<C_TubeMove>("Tube_" + i, bg, 2.5f, 0, -3);
+            tubes[i]._startY = 0.45f - 0.35f * i;
+            tubes[i]._idCream = i;
+            f_Renderer(tubes[i].gameObject, "Tube_" + colours[i], 0.2f, 0.3f);
+            f_Box(tubes[i].gameObject, 0.2f, 0.3f);
+            f_Set(tubes[i], "mh_ray", f_Object("TubeRay", tubes[i].gameObject, 0, 0).transform);
+        }
+
+        GameObject stand = f_Object("CakeStand", bg, 0, 0, 0);
+        C_Cake cake = f_Add<C_Cake>("Cake", stand, 0, 0);
+        f_Set(cake, "mh_parent", new[] { stand, null });
+        m_cake = cake;
+        GameObject target = f_Object("CakeTop", bg, 0, -0.05f, -1);
+        target.tag = "KeksTarget";
+        target.layer = 8;
+        f_Add<BoxCollider2D>(target).size = new Vector2(0.8f, 0.2f);
+
+        C_PanelDecorCake panel = f_Add<C_PanelDecorCake>("CakeDecorPanel", bg, 1.78f, 0, -1);
+        (GameObject panelBody, GameObject buttonsAnchor) = f_SidePanel("CakeDecor", panel, bg);
+        C_ButtonsDecorCake[] buttons = new C_ButtonsDecorCake[4];
+        GameObject[] groups = new GameObject[4];
+        GameObject templates = f_Object("CakeDecorTemplates", bg, 0, 3, 0);
+        for (int i = 0; i < 4; i++)
+        {
+            buttons[i] = f_KindButton<C_ButtonsDecorCake>("CakeDecorButton", i, buttonsAnchor, -0.25f, 0.45f - 0.3f * i);
+            groups[i] = f_Object("CakeDecorItems_" + i, panelBody, 0, 0, -0.5f);
+            for (int k = 0; k < 2; k++)
+            {
+                C_DecorCake decor = f_Add<C_DecorCake>($"CakeDecor_{i}_{k}", templates, 0, 0);
+                f_Renderer(decor.gameObject, "CakeDecor", 0.12f, 0.12f);
+                f_Box(decor.gameObject, 0.12f, 0.12f);
+                f_Set(decor, "mh_startParent", cake.gameObject);
+                if (i == 3)
+                {
+                    C_Fire fire = f_Add<C_Fire>("Fire", decor.gameObject, 0, 0.1f, -0.1f);
+                    f_Box(fire.gameObject, 0.08f, 0.1f);
+                    f_Set(fire, "ms_spriteRenderer", f_Renderer(fire.gameObject, "Fire_0", 0.08f, 0.1f), "ms_sprite", f_Sprites("Fire", 3));
+                    f_Set(decor, "mh_fire", fire.gameObject);
+                }
+                decor.gameObject.SetActive(false);
+                C_ButtonsPanelDecorCake item = f_Add<C_ButtonsPanelDecorCake>($"CakeDecorItem_{i}_{k}", groups[i], 0, 0.3f - 0.4f * k, 0);
+                item.m_idDecor = i;
+                f_Renderer(item.gameObject, "CakeDecorItem", 0.25f, 0.25f);
+                f_Box(item.gameObject, 0.25f, 0.25f);
+                f_Set(item, "mh_prefabs", decor.gameObject);
+            }
+        }
+        f_Set(panel, "c_buttonsDecorCake", buttons, "mh_panel", panelBody.transform, "mh_buttons", buttonsAnchor.transform, "mh_decor", groups);
+        f_Set(game, "c_knife", knife, "c_tubeMove", tubes, "mh_decorTarget", target, "mh_cake", layers);
+    }
+
+    // A panel of levels 7 and 8: its body slides in from the right edge, its kind buttons from the left.
+    static (GameObject body, GameObject buttonsAnchor) f_SidePanel(string name, MonoBehaviour panel, GameObject bg)
+    {
+        GameObject body = f_Object(name + "PanelBody", panel.gameObject, 0.3f, 0, 0);
+        f_Renderer(body, name + "Panel", 0.5f, 2);
+        return (body, f_Object(name + "Buttons", bg, -1.78f, 0, -1));
+    }
+
+    static T f_KindButton<T>(string name, int id, GameObject anchor, float x, float y) where T : MonoBehaviour, new()
+    {
+        T button = f_Add<T>(name + "_" + id, anchor, x, y, 0);
+        f_Box(button.gameObject, 0.25f, 0.25f);
+        f_Set(button, "_idButton", id, "ms_spriteRenderer", f_Renderer(button.gameObject, name + "_0", 0.25f, 0.25f), "ms_sprite", f_Sprites(name, 2));
+        return button;
     }
 }

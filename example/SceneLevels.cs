@@ -7,6 +7,7 @@ public static partial class SceneZero
     static C_Player m_player;
     static Transform m_giftsBoxHold;
     static Transform m_lettersGarland;
+    static C_Cake m_cake;
 
     // The four characters in a row, 2.85 apart, each with its animator and its three kinds of clothes.
     static void f_Player()
@@ -308,20 +309,4 @@ public static partial class SceneZero
         f_Set(game, "c_garlandDecorMuve", garland, "c_lettersDecorMuve", letters, "mh_lettersGarland", m_lettersGarland,
             "mh_lettersGarlandParent", letters.transform);
     }
-
-    static void f_Level7() => f_Level("CakeMode", f_Add<C_MG_CakeMode>("CakeMode", null, 0, 0));
-
-    static void f_Level8()
-    {
-        f_Level("Dressing", f_Add<C_MG_Dressing>("Dressing", null, 0, 0));
-    }
-
-    static void f_Level9()
-    {
-        GameObject bg = f_Level("Gifts", f_Add<C_MG_Gifts>("Gifts", null, 0, 0));
-        m_giftsBoxHold = f_Object("GiftsBoxHold", bg, 0.7f, -0.3f, -0.5f).transform;
-        f_Set(m_player, "mh_giftsBox", m_giftsBoxHold);
-    }
-
-    static void f_Level10() => f_Level("Final", f_Add<C_MG_Final>("Final", null, 0, 0));
 }

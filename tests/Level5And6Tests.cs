@@ -40,6 +40,9 @@ public class Level5And6Tests
         Play.f_Do("up", "wait 8");
     }
 
+    internal static void f_PlayLevel6() => Play.f_Do("wait 4", "down -1.28 -0.5", "move 0.2 -0.1 0.5", "up", "wait 1", "click 0.2 -0.1", "wait 2.5",
+        "click 1.1 0.4", "wait 10.5", "click 0.2 -0.1", "wait 7");
+
     [Fact]
     public void Level5_EggsIntoBowl_SixThingsStirred_DoughIntoTin_SpillsScraped_Level6()
     {
@@ -87,5 +90,6 @@ public class Level5And6Tests
         Assert.True(Play.f_Find("StoveDoorOpen").activeSelf);
         Play.f_Do("wait 5");
         Assert.Equal(7, Build.f_Get<int>(C_GameMananger.mc_this, "m_idLevel"));
+        Play.f_NoErrors();
     }
 }
