@@ -20,7 +20,8 @@ public class Level7And8Tests
 
     static int f_Candles() => Build.f_Get<List<GameObject>>(C_Cake.mc_this, "l_fire").Count;
 
-    internal static void f_PlayLevel7()
+    // Level 7 played through: one decoration, and two candles unless told.
+    internal static void f_PlayLevel7(bool candles = true)
     {
         Play.f_Do("wait 2");
         f_Stroke(1, -0.44f, -0.45f, 0.45f, -0.175f, "1");
@@ -30,9 +31,14 @@ public class Level7And8Tests
             Play.f_Do("click 1.1 0.1", "wait 1");
             f_Stroke(1.1f, 0.1f, -0.45f, 0.45f, new[] { -0.29f, -0.18f, -0.03f }[i], "5");
         }
-        Play.f_Do("down 1.52 0.3", "move -0.2 -0.25 0.5", "up", "wait 1", "click -1.58 -0.45", "wait 1.5",
-            "down 1.52 0.3", "move 0.2 -0.25 0.5", "up", "wait 1", "click 1.55 -0.8", "wait 7");
+        Play.f_Do("down 1.52 0.3", "move -0.2 -0.25 0.5", "up", "wait 1");
+        if (candles) Play.f_Do("click -1.58 -0.45", "wait 1.5", "down 1.52 0.3", "move 0.2 -0.25 0.5", "up", "wait 1",
+            "down 1.52 -0.1", "move 0.3 -0.25 0.5", "up", "wait 1");
+        Play.f_Do("click 1.55 -0.8", "wait 7");
     }
+
+    internal static void f_PlayLevel8() => Play.f_Do("wait 1", "down 0 -0.05", "move -1.33 -0.5 0.5", "up", "wait 4.5",
+        "down 1.52 0.5", "move 0 0 0.5", "up", "wait 1", "click 1.55 -0.8", "wait 7");
 
     [Fact]
     public void Level7_KnifeCutsTwoLines_ThreeLayersCreamed_DecorAndCandlesOnTheCake_Level8()
