@@ -1,4 +1,5 @@
 // Scene 0, the cake levels: 5 (make the cake), 6 (the stove) and 7 (cut, cream and decorate it).
+using System.Linq;
 using UnityEngine;
 using static Build;
 
@@ -31,7 +32,15 @@ public static partial class SceneZero
         f_Renderer(forma, "Forma", 0.5f, 0.25f);
         GameObject testoDone = f_Object("TestoDone", forma, 0, 0.05f, -0.1f);
         f_Renderer(testoDone, "TestoDone", 0.45f, 0.15f);
-        f_Set(plate, "mh_mud", new GameObject[4], "mh_eggYolkDrop", yolkDrop, "mh_eggYolk", yolks,
+        GameObject[] mud = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            C_Mud spill = f_Add<C_Mud>("Mud_" + i, bg, -0.9f + 0.55f * i, -0.75f, -1);
+            f_Box(spill.gameObject, 0.2f, 0.12f, "Mud");
+            f_Set(spill, "ms_SpriteRenderer", f_Renderer(spill.gameObject, "Mud", 0.2f, 0.12f));
+            mud[i] = spill.gameObject;
+        }
+        f_Set(plate, "mh_mud", mud, "mh_eggYolkDrop", yolkDrop, "mh_eggYolk", yolks,
             "mh_particle", f_Object("PlateParticle", plate.gameObject, 0, 0.2f, -0.3f), "mg_shadow", f_Object("PlateShadow", plate.gameObject, 0, -0.15f, 0.1f),
             "mh_testo", testo.transform, "mh_forma", forma.transform, "mh_testoDone", testoDone.transform,
             "mh_doughEggSpriteRenderer", dough[0], "mh_doughFlourSpriteRenderer", dough[1], "mh_doughChocoladeSpriteRenderer", dough[2],
@@ -40,14 +49,6 @@ public static partial class SceneZero
             "ac_rotatePlate", f_Curve(0, 0, 1, -0.5f), "ac_muveTestoX", f_Curve(0, 0, 1, 0.2f), "ac_muveTestoY", f_Curve(0, 0, 1, -0.1f),
             "ac_rotateTesto", f_Curve(0, 0, 1, -0.3f), "ac_muveFormaX", f_Curve(0, 2.5f, 1, 0.7f), "ac_xDoneTesto", f_Curve(0, 0, 1, 0.6f),
             "ac_yDoneTesto", f_Curve(0, 0, 1, -0.3f), "ac_zRotateDoneTesto", f_Curve(0, 0, 1, 0), "ac_scaleDoneTesto", f_Curve(0, 1, 1, 0));
-        GameObject[] mud = f_Get<GameObject[]>(plate, "mh_mud");
-        for (int i = 0; i < 4; i++)
-        {
-            C_Mud spill = f_Add<C_Mud>("Mud_" + i, bg, -0.9f + 0.55f * i, -0.75f, -1);
-            f_Box(spill.gameObject, 0.2f, 0.12f, "Mud");
-            f_Set(spill, "ms_SpriteRenderer", f_Renderer(spill.gameObject, "Mud", 0.2f, 0.12f));
-            mud[i] = spill.gameObject;
-        }
 
         GameObject eggs = f_Object("Eggs", bg, 2, -0.4f, -2);
         C_EggMuver[] egg = new C_EggMuver[4];
@@ -129,31 +130,28 @@ public static partial class SceneZero
         C_MG_CakeMode game = f_Add<C_MG_CakeMode>("CakeMode", null, 0, 0);
         GameObject bg = f_Level("CakeMode", game);
         Transform[] layers = new Transform[3];
-        GameObject[] creams = new GameObject[3];
-        Vector3[] creamPos = new Vector3[3];
-        SpriteRenderer[] creamRenderers = new SpriteRenderer[3];
-        string[] colours = { "White", "Yelow", "Brown" };
-        Sprite[][] creamSprites = new Sprite[3][];
-        Texture2D[][] creamTextures = new Texture2D[3][];
-        for (int c = 0; c < 3; c++)
-        {
-            creamSprites[c] = new Sprite[3];
-            creamTextures[c] = new Texture2D[3];
-        }
         for (int i = 0; i < 3; i++)
         {
             layers[i] = f_Object("CakeLayer_" + i, bg, 0, -0.1f, -0.6f).transform;
             f_Renderer(layers[i].gameObject, "CakeLayer", 0.8f, 0.14f);
-            creamPos[2 - i] = new Vector3(0, 0.07f, -0.05f);
-            creams[2 - i] = f_Object("Cream_" + (2 - i), layers[i].gameObject, 0, 0.07f, -0.05f);
-            creamRenderers[2 - i] = f_Renderer(creams[2 - i], "Cream", 0.7f, 0.06f);
-            for (int c = 0; c < 3; c++)
-                creamTextures[c][2 - i] = (creamSprites[c][2 - i] = f_Sprite($"Cream{colours[c]}_{2 - i}", 0.7f, 0.06f)).texture;
         }
+        // Creamed from the bottom up: cream k lies on layer 2 - k.
+        GameObject[] creams = new GameObject[3];
+        Vector3[] creamPos = new Vector3[3];
+        SpriteRenderer[] creamRenderers = new SpriteRenderer[3];
+        for (int k = 0; k < 3; k++)
+        {
+            creams[k] = f_Object("Cream_" + k, layers[2 - k].gameObject, 0, 0.07f, -0.05f);
+            creamPos[k] = creams[k].transform.localPosition;
+            creamRenderers[k] = f_Renderer(creams[k], "Cream", 0.7f, 0.06f);
+        }
+        Sprite[] f_Creams(string colour) => new[] { 0, 1, 2 }.Select(k => f_Sprite($"Cream{colour}_{k}", 0.7f, 0.06f)).ToArray();
+        string[] colours = { "White", "Yelow", "Brown" };
+        Sprite[] white = f_Creams(colours[0]), yelow = f_Creams(colours[1]), brown = f_Creams(colours[2]);
         C_Cream cream = f_Add<C_Cream>("CakeCream", bg, 0, 0);
-        f_Set(cream, "mh_textureCakeWhite", creamTextures[0], "mh_textureCakeYelow", creamTextures[1], "mh_textureCakeBrown", creamTextures[2],
-            "ms_spriteCakeWhite", creamSprites[0], "ms_spriteCakeYelow", creamSprites[1], "ms_spriteCakeBrown", creamSprites[2],
-            "mh_transCake", new Transform[0], "mh_cream", creams, "ms_creamSpriteRenderer", creamRenderers, "pos", creamPos);
+        f_Set(cream, "mh_textureCakeWhite", white.Select(x => x.texture).ToArray(), "mh_textureCakeYelow", yelow.Select(x => x.texture).ToArray(),
+            "mh_textureCakeBrown", brown.Select(x => x.texture).ToArray(), "ms_spriteCakeWhite", white, "ms_spriteCakeYelow", yelow,
+            "ms_spriteCakeBrown", brown, "mh_cream", creams, "ms_creamSpriteRenderer", creamRenderers, "pos", creamPos);
 
         GameObject[] lines = new GameObject[2];
         SpriteRenderer[] lineShapes = new SpriteRenderer[2];

@@ -13,9 +13,9 @@ public class Level5And6Tests
     // Stirs for 4.5 s with the mouse held on (x, y), moving across x0..x1.
     static void f_Stir(float x, float y, float x0, float x1)
     {
-        string at = $" {Level1And2Tests.F(y)} 1";
-        Play.f_Do($"down {Level1And2Tests.F(x)} {Level1And2Tests.F(y)}", $"move {Level1And2Tests.F(x0)}{at}", $"move {Level1And2Tests.F(x1)}{at}",
-            $"move {Level1And2Tests.F(x0)}{at}", $"move {Level1And2Tests.F(x1)}{at}", $"move {Level1And2Tests.F(x)} {Level1And2Tests.F(y)} 0.5", "up");
+        string F(float v) => Level1And2Tests.F(v);
+        Play.f_Do($"down {F(x)} {F(y)}", $"move {F(x0)} {F(y)} 1", $"move {F(x1)} {F(y)} 1", $"move {F(x0)} {F(y)} 1", $"move {F(x1)} {F(y)} 1",
+            $"move {F(x)} {F(y)} 0.5", "up");
     }
 
     internal static void f_PlayLevel5()
