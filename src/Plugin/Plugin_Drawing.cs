@@ -90,7 +90,7 @@ namespace DraleNor.PluginDrawing
 				mode
 			});
 		}
-		public void f_AddBitmap(int x, int y, byte[] bitmapArray, int textureHandle)
+		public void f_AddBitmap(int x, int y, byte[] bitmapArray, long textureHandle)
 		{
 			this._androidJavaObject.Call("addBitmap", new object[]
 			{

@@ -31,7 +31,7 @@ namespace com.plugin.draw.mylibrary
 
         public void setStrokeWidth(float width) => m_strokeWidth = width;
 
-        public void addBitmap(int x, int y, byte[] png, int handle)
+        public void addBitmap(int x, int y, byte[] png, long handle)
         {
             Png image = Png.Open(png);
             Bitmap bitmap = new Bitmap { x = x, y = y, width = image.Width, height = image.Height };

@@ -75,7 +75,8 @@ namespace UnityEngine
     public class Texture2D : Object
     {
         public int width, height;
-        private static int ms_nextHandle = 1;
+        // Native texture pointers as on a 64-bit device: past 32 bits.
+        private static long ms_nextHandle = 1L << 32;
         private readonly IntPtr m_handle = new IntPtr(ms_nextHandle++);
 
         // Blank placeholder art: every pixel opaque.

@@ -26,7 +26,7 @@ public class C_Drawing : MonoBehaviour
 			float scale = (float)Screen.height / 800f;
 			float bitmapX = screenX / scale - _sprite[i].rect.width / 2f;
 			float bitmapY = screenY / scale - _sprite[i].rect.height / 2f;
-			this.c_drawing.f_AddBitmap((int)bitmapX, (int)bitmapY, ImageConversion.EncodeToPNG(_texture[i]), _texture[i].GetNativeTexturePtr().ToInt32());
+			this.c_drawing.f_AddBitmap((int)bitmapX, (int)bitmapY, ImageConversion.EncodeToPNG(_texture[i]), _texture[i].GetNativeTexturePtr().ToInt64());
 		}
 	}
 	public void f_ChangeColor(Color _color)
