@@ -71,6 +71,9 @@ public class Level7And8Tests
             "down 1.52 -0.1", "move 0.3 -0.25 0.5", "up", "wait 1");
         Assert.Equal(3, Play.f_Find("Cake").transform.childCount);
         Assert.Equal(2, f_Candles());
+        // A candle on the cake picked up and set down on it again is still one candle.
+        Play.f_Do("down 0.2 -0.08", "move 0.2 -0.25 0.5", "up", "wait 1");
+        Assert.Equal(2, f_Candles());
         Play.f_NoErrors();
 
         Play.f_Do("click 1.55 -0.8", "wait 7");

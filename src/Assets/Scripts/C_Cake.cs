@@ -23,7 +23,7 @@ public class C_Cake : MonoBehaviour {
 
 	public  void f_AddCandle(GameObject fire)
 	{
-		l_fire.Add (fire);
+		if(!l_fire.Contains (fire)) l_fire.Add (fire);
 	}
 
 	public  void f_RemuveCandle(GameObject fire)
