@@ -2,21 +2,21 @@ using UnityEngine;
 
 public class C_Human : MonoBehaviour
 {
-	private Transform mh_tarns;
+	private Transform mh_trans;
     private bool _activLatter = false;
     public int _idHeart = 0;
 
     public void f_StartGame()
     {
-        mh_tarns = transform;
+        mh_trans = transform;
 
-        mh_tarns.localRotation = new Quaternion(0, 0, Random.Range(-0.2f, 0.2f), 1);
+        mh_trans.localRotation = new Quaternion(0, 0, Random.Range(-0.2f, 0.2f), 1);
 
         _activLatter = true;
     }
     public void f_StartScale(float _scale)
     {
-        mh_tarns.localScale = new Vector3(_scale, _scale, 1f);
+        mh_trans.localScale = new Vector3(_scale, _scale, 1f);
     }
 
     private void Update()

@@ -5,13 +5,13 @@ public class C_HumanFace : MonoBehaviour
     [SerializeField] private Transform mh_target;
     [SerializeField] private BoxCollider mh_boxCollider;
     [SerializeField] private SpriteRenderer mh_SpriteRenderer;
-	private Transform mh_tarns;
+	private Transform mh_trans;
 
     public void f_StartGame()
     {
-        mh_tarns = transform;
+        mh_trans = transform;
 
-        mh_tarns.localRotation = new Quaternion(0, 0, Random.Range(-0.2f, 0.2f), 1);
+        mh_trans.localRotation = new Quaternion(0, 0, Random.Range(-0.2f, 0.2f), 1);
 
         mh_boxCollider.enabled = true;
 
@@ -19,7 +19,7 @@ public class C_HumanFace : MonoBehaviour
     }
     public void f_StartScale(float _scale)
     {
-        mh_tarns.localScale = new Vector3(_scale, _scale, 1f);
+        mh_trans.localScale = new Vector3(_scale, _scale, 1f);
     }
     public void f_ActivTarget(float _a)
     {
