@@ -8,7 +8,7 @@ public class C_CakeStove : MonoBehaviour
 
     Vector3 m_startPos;
 
-    public void f_StarGame()
+    public void f_StartGame()
     {
         mh_trans = transform;
         mh_trans.localPosition = new Vector3(-2.5f, mh_trans.localPosition.y, mh_trans.localPosition.z);

@@ -27,7 +27,7 @@ public class C_MG_Stove : MonoBehaviour
     {
         mh_bg.SetActive(true);
         c_stoveDoor.f_StartGame();
-        c_cakeStove.f_StarGame();
+        c_cakeStove.f_StartGame();
         c_buttonStove.f_StartGame();
         mt_timer.text = string.Empty;
         StartCoroutine("IEActivButtons");

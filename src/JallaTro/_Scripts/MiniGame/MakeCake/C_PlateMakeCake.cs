@@ -208,10 +208,10 @@ public class C_PlateMakeCake : MonoBehaviour
 
         mg_shadow.SetActive(false);
 
-        StartCoroutine("IEDelitedTEsto");
+        StartCoroutine("IEDelitedTesto");
     }
 
-    IEnumerator IEDelitedTEsto()
+    IEnumerator IEDelitedTesto()
     {
         C_SaundMananger.mc_this.f_Saund(10);
 

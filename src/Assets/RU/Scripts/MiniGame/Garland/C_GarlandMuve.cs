@@ -81,7 +81,7 @@ public class C_GarlandMuve : MonoBehaviour
     {
         if (C_Variable.mc_this.m_activMove)
         {
-            C_MG_PutGarlands.mc_this.f_DiactivTaget();
+            C_MG_PutGarlands.mc_this.f_DiactivTarget();
 
             Ray ray = new Ray(mh_trans.position, Vector3.forward);
             RaycastHit hit;

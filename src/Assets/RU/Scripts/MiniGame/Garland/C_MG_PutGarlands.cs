@@ -141,7 +141,7 @@ public class C_MG_PutGarlands : MonoBehaviour
         }
     }
 
-    public void f_DiactivTaget()
+    public void f_DiactivTarget()
     {
         ms_targetSpriteRenderer[0].color = new Color(1, 1, 1, 0f);
         ms_targetSpriteRenderer[1].color = new Color(1, 1, 1, 0f);
