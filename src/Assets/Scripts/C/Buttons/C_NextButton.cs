@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class C_NextButton : MonoBehaviour
@@ -15,71 +16,68 @@ public class C_NextButton : MonoBehaviour
 			mc_this = this;
 		}
 		OnClicked = null;
-		this.mh_trans = base.transform;
-		base.GetComponent<BoxCollider>().enabled = false;
+		mh_trans = transform;
+		GetComponent<BoxCollider>().enabled = false;
 	}
 	public void f_ActivButton()
 	{
-		base.StartCoroutine("IEActivButton");
+		StartCoroutine("IEActivButton");
 	}
-	private System.Collections.IEnumerator IEActivButton()
+	private IEnumerator IEActivButton()
 	{
 		float _step = 0f;
 		while (_step < 1f)
 		{
 			_step += 1f * Time.deltaTime;
-			this.mh_trans.localPosition = new Vector3(this.ac_moveButton.Evaluate(_step), this.mh_trans.localPosition.y, this.mh_trans.localPosition.z);
+			mh_trans.localPosition = new Vector3(ac_moveButton.Evaluate(_step), mh_trans.localPosition.y, mh_trans.localPosition.z);
 			yield return null;
 		}
-		base.GetComponent<BoxCollider>().enabled = true;
-		base.StartCoroutine("IEScale");
-		yield break;
+		GetComponent<BoxCollider>().enabled = true;
+		StartCoroutine("IEScale");
 	}
-	private System.Collections.IEnumerator IEScale()
+	private IEnumerator IEScale()
 	{
 		yield return new WaitForSeconds(1.5f);
 		float _step = 1f;
 		while (_step < 1.2f)
 		{
 			_step += 0.7f * Time.deltaTime;
-			this.mh_trans.localScale = new Vector3(_step, _step, 1f);
+			mh_trans.localScale = new Vector3(_step, _step, 1f);
 			yield return null;
 		}
 		_step = 1.2f;
 		while (_step > 1f)
 		{
 			_step -= 0.7f * Time.deltaTime;
-			this.mh_trans.localScale = new Vector3(_step, _step, 1f);
+			mh_trans.localScale = new Vector3(_step, _step, 1f);
 			yield return null;
 		}
-		this.mh_trans.localScale = new Vector3(1f, 1f, 1f);
-		base.StartCoroutine("IEScale");
-		yield break;
+		mh_trans.localScale = new Vector3(1f, 1f, 1f);
+		StartCoroutine("IEScale");
 	}
 	public void f_DiactivButton()
 	{
-		base.StartCoroutine("IEDiactivButton");
+		StartCoroutine("IEDiactivButton");
 	}
-	private System.Collections.IEnumerator IEDiactivButton()
+	private IEnumerator IEDiactivButton()
 	{
-		base.GetComponent<BoxCollider>().enabled = false;
+		GetComponent<BoxCollider>().enabled = false;
 		float _step = 1f;
 		while (_step > 0f)
 		{
 			_step -= 1f * Time.deltaTime;
-			this.mh_trans.localPosition = new Vector3(this.ac_moveButton.Evaluate(_step), this.mh_trans.localPosition.y, this.mh_trans.localPosition.z);
+			mh_trans.localPosition = new Vector3(ac_moveButton.Evaluate(_step), mh_trans.localPosition.y, mh_trans.localPosition.z);
 			yield return null;
 		}
-		yield break;
 	}
 	private void OnMouseDown()
 	{
 		C_SaundMananger.mc_this.f_Click(0);
-		base.StopCoroutine("IEScale");
-		this.mh_trans.localScale = new Vector3(1f, 1f, 1f);
-		if (C_NextButton.OnClicked != null)
+		StopCoroutine("IEScale");
+		mh_trans.localScale = new Vector3(1f, 1f, 1f);
+		if (OnClicked != null)
 		{
-			C_NextButton.OnClicked();
+			OnClicked();
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class C_ReturnButton : MonoBehaviour
@@ -12,40 +13,38 @@ public class C_ReturnButton : MonoBehaviour
 		{
 			mc_this = this;
 		}
-		this.mh_trans = base.transform;
-		base.GetComponent<BoxCollider>().enabled = false;
+		mh_trans = transform;
+		GetComponent<BoxCollider>().enabled = false;
 	}
 	public void f_ActivButton()
 	{
-		base.StartCoroutine("IEActivButton");
+		StartCoroutine("IEActivButton");
 	}
-	private System.Collections.IEnumerator IEActivButton()
+	private IEnumerator IEActivButton()
 	{
 		float _step = 0f;
 		while (_step < 1f)
 		{
 			_step += 1f * Time.deltaTime;
-			this.mh_trans.localPosition = new Vector3(this.ac_moveButton.Evaluate(_step), this.mh_trans.localPosition.y, this.mh_trans.localPosition.z);
+			mh_trans.localPosition = new Vector3(ac_moveButton.Evaluate(_step), mh_trans.localPosition.y, mh_trans.localPosition.z);
 			yield return null;
 		}
-		base.GetComponent<BoxCollider>().enabled = true;
-		yield break;
+		GetComponent<BoxCollider>().enabled = true;
 	}
 	public void f_DiactivButton()
 	{
-		base.StartCoroutine("IEDiactivButton");
+		StartCoroutine("IEDiactivButton");
 	}
-	private System.Collections.IEnumerator IEDiactivButton()
+	private IEnumerator IEDiactivButton()
 	{
-		base.GetComponent<BoxCollider>().enabled = false;
+		GetComponent<BoxCollider>().enabled = false;
 		float _step = 1f;
 		while (_step > 0f)
 		{
 			_step -= 1f * Time.deltaTime;
-			this.mh_trans.localPosition = new Vector3(this.ac_moveButton.Evaluate(_step), this.mh_trans.localPosition.y, this.mh_trans.localPosition.z);
+			mh_trans.localPosition = new Vector3(ac_moveButton.Evaluate(_step), mh_trans.localPosition.y, mh_trans.localPosition.z);
 			yield return null;
 		}
-		yield break;
 	}
 	private void OnMouseDown()
 	{

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class C_Finger : MonoBehaviour
@@ -14,96 +15,88 @@ public class C_Finger : MonoBehaviour
 	public static C_Finger mc_this;
 	public void f_Init()
 	{
-		if (C_Finger.mc_this == null)
+		if (mc_this == null)
 		{
-			C_Finger.mc_this = this;
+			mc_this = this;
 		}
 	}
 	public void f_FingerScale(Vector2 pos)
 	{
-		base.StartCoroutine("IEActivScaleFinger");
-		this.mh_finger.position = new Vector3(pos.x, pos.y, this.mh_finger.position.z);
+		StartCoroutine("IEActivScaleFinger");
+		mh_finger.position = new Vector3(pos.x, pos.y, mh_finger.position.z);
 	}
-	private System.Collections.IEnumerator IEActivScaleFinger()
+	private IEnumerator IEActivScaleFinger()
 	{
 		float _step = 0f;
 		while (_step < 1f)
 		{
 			_step += 0.8f * Time.deltaTime;
-			this.mh_finger.localScale = new Vector3(this.ac_fingerScale.Evaluate(_step), this.ac_fingerScale.Evaluate(_step), 1f);
+			mh_finger.localScale = new Vector3(ac_fingerScale.Evaluate(_step), ac_fingerScale.Evaluate(_step), 1f);
 			yield return null;
 		}
-		base.StartCoroutine("IEActivScaleFinger");
-		yield break;
+		StartCoroutine("IEActivScaleFinger");
 	}
-	public void f_FingerMuve(float starPos, float donePos, bool direction)
+	public void f_FingerMuve(float startPos, float donePos, bool direction)
 	{
-		bool flag = true;
 		if (!direction)
 		{
-			this.ac_fingerMuveX.MoveKey(0, new Keyframe(0f, 0f));
-			this.ac_fingerMuveX.MoveKey(1, new Keyframe(1f, 0f));
-			this.ac_fingerMuveY.MoveKey(0, new Keyframe(0f, starPos));
-			this.ac_fingerMuveY.MoveKey(1, new Keyframe(1f, donePos));
+			ac_fingerMuveX.MoveKey(0, new Keyframe(0f, 0f));
+			ac_fingerMuveX.MoveKey(1, new Keyframe(1f, 0f));
+			ac_fingerMuveY.MoveKey(0, new Keyframe(0f, startPos));
+			ac_fingerMuveY.MoveKey(1, new Keyframe(1f, donePos));
 		}
-		else if (direction == flag)
+		else if (direction)
 		{
-			this.ac_fingerMuveX.MoveKey(0, new Keyframe(0f, starPos));
-			this.ac_fingerMuveX.MoveKey(1, new Keyframe(1f, donePos));
-			this.ac_fingerMuveY.MoveKey(0, new Keyframe(0f, 0f));
-			this.ac_fingerMuveY.MoveKey(1, new Keyframe(1f, 0f));
+			ac_fingerMuveX.MoveKey(0, new Keyframe(0f, startPos));
+			ac_fingerMuveX.MoveKey(1, new Keyframe(1f, donePos));
+			ac_fingerMuveY.MoveKey(0, new Keyframe(0f, 0f));
+			ac_fingerMuveY.MoveKey(1, new Keyframe(1f, 0f));
 		}
-		base.StartCoroutine("IEFingerMuve");
+		StartCoroutine("IEFingerMuve");
 	}
-	private System.Collections.IEnumerator IEFingerMuve()
+	private IEnumerator IEFingerMuve()
 	{
 		float _step = 0f;
 		while (_step < 1f)
 		{
 			_step += 0.7f * Time.deltaTime;
-			this.mh_finger.position = new Vector3(this.ac_fingerMuveX.Evaluate(_step), this.ac_fingerMuveY.Evaluate(_step), this.mh_finger.position.z);
+			mh_finger.position = new Vector3(ac_fingerMuveX.Evaluate(_step), ac_fingerMuveY.Evaluate(_step), mh_finger.position.z);
 			yield return null;
 		}
-		base.StartCoroutine("IEFingerMuve");
-		yield break;
+		StartCoroutine("IEFingerMuve");
 	}
 	public void f_FingerMuve(Vector2 startPos, Vector2 donePos, bool direction)
 	{
-		this.ac_fingerMuveX.MoveKey(0, new Keyframe(0f, startPos.x));
-		this.ac_fingerMuveY.MoveKey(0, new Keyframe(0f, startPos.y));
-		this.ac_fingerMuveX.MoveKey(1, new Keyframe(1f, donePos.x));
-		this.ac_fingerMuveY.MoveKey(1, new Keyframe(1f, donePos.y));
-		base.StartCoroutine("IEFingerMuveDirection", direction);
+		ac_fingerMuveX.MoveKey(0, new Keyframe(0f, startPos.x));
+		ac_fingerMuveY.MoveKey(0, new Keyframe(0f, startPos.y));
+		ac_fingerMuveX.MoveKey(1, new Keyframe(1f, donePos.x));
+		ac_fingerMuveY.MoveKey(1, new Keyframe(1f, donePos.y));
+		StartCoroutine("IEFingerMuveDirection", direction);
 	}
-	private System.Collections.IEnumerator IEFingerMuveDirection(bool direction)
+	private IEnumerator IEFingerMuveDirection(bool direction)
 	{
-		bool flag = true;
-		Vector2 pos = new Vector2(this.ac_fingerMuveX.Evaluate(0f), this.ac_fingerMuveY.Evaluate(0f));
+		Vector2 pos = new Vector2(ac_fingerMuveX.Evaluate(0f), ac_fingerMuveY.Evaluate(0f));
 		float _step = 0f;
 		while (_step < 1f)
 		{
 			_step += 0.7f * Time.deltaTime;
-			this.mh_finger.position = new Vector3(this.ac_fingerMuveX.Evaluate(_step), this.ac_fingerMuveY.Evaluate(_step), this.mh_finger.position.z);
+			mh_finger.position = new Vector3(ac_fingerMuveX.Evaluate(_step), ac_fingerMuveY.Evaluate(_step), mh_finger.position.z);
 			yield return null;
 		}
-		if (direction != flag)
+		if (!direction)
 		{
-			if (!direction)
-			{
-				this.f_FingerMuve((Vector2)this.mh_finger.position, pos, false);
-			}
+			f_FingerMuve(mh_finger.position, pos, false);
 		}
 		else
 		{
-			base.StartCoroutine("IEFingerMuveDirection", true);
+			StartCoroutine("IEFingerMuveDirection", true);
 		}
-		yield break;
 	}
 	public void f_FingerDone()
 	{
-		this.m_fingerWork = true;
-		base.StopAllCoroutines();
-		this.mh_finger.localScale = new Vector3(1f, 1f, 1f);
-		this.mh_finger.localPosition = new Vector3(0f, -3f, this.mh_finger.localPosition.z);
+		m_fingerWork = true;
+		StopAllCoroutines();
+		mh_finger.localScale = new Vector3(1f, 1f, 1f);
+		mh_finger.localPosition = new Vector3(0f, -3f, mh_finger.localPosition.z);
 	}
 }

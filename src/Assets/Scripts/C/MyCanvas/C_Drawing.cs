@@ -7,61 +7,61 @@ public class C_Drawing : MonoBehaviour
 	public static C_Drawing mc_this;
 	public void f_Init()
 	{
-		if (C_Drawing.mc_this == null)
+		if (mc_this == null)
 		{
-			C_Drawing.mc_this = this;
+			mc_this = this;
 		}
-		this.f_ClearDraw();
+		f_ClearDraw();
 	}
 	public void f_ActivDraw(Texture2D[] _texture, Transform[] _transform, Sprite[] _sprite, Color _color, int _diametr, int idDraw)
 	{
-		this.c_drawing = new Drawing();
-		this.c_drawing.f_Start(_color, _diametr, idDraw);
+		c_drawing = new Drawing();
+		c_drawing.f_Start(_color, _diametr, idDraw);
 		for (int i = 0; i < _texture.Length; i++)
 		{
-			float worldWidth = Camera.main.ScreenToWorldPoint(new Vector2((float)Screen.width, 0f)).x * 2f;
-			float worldHeight = Camera.main.ScreenToWorldPoint(new Vector2(0f, (float)Screen.height)).y * 2f;
-			float screenX = (_transform[i].position.x + worldWidth / 2f) / worldWidth * (float)Screen.width;
-			float screenY = (_transform[i].position.y + worldHeight / 2f) / worldHeight * (float)Screen.height;
-			float scale = (float)Screen.height / 800f;
+			float worldWidth = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0f)).x * 2f;
+			float worldHeight = Camera.main.ScreenToWorldPoint(new Vector2(0f, Screen.height)).y * 2f;
+			float screenX = (_transform[i].position.x + worldWidth / 2f) / worldWidth * Screen.width;
+			float screenY = (_transform[i].position.y + worldHeight / 2f) / worldHeight * Screen.height;
+			float scale = Screen.height / 800f;
 			float bitmapX = screenX / scale - _sprite[i].rect.width / 2f;
 			float bitmapY = screenY / scale - _sprite[i].rect.height / 2f;
-			this.c_drawing.f_AddBitmap((int)bitmapX, (int)bitmapY, ImageConversion.EncodeToPNG(_texture[i]), _texture[i].GetNativeTexturePtr().ToInt64());
+			c_drawing.f_AddBitmap((int)bitmapX, (int)bitmapY, ImageConversion.EncodeToPNG(_texture[i]), _texture[i].GetNativeTexturePtr().ToInt64());
 		}
 	}
 	public void f_ChangeColor(Color _color)
 	{
-		this.c_drawing.f_SetColor(_color);
+		c_drawing.f_SetColor(_color);
 	}
 	public void f_Down(Vector2 pos)
 	{
 		Vector2 vector = Camera.main.WorldToScreenPoint(pos);
-		this.c_drawing.f_TouchDown(vector.x, vector.y);
+		c_drawing.f_TouchDown(vector.x, vector.y);
 	}
 	public void f_Draw(Vector2 pos)
 	{
 		Vector2 vector = Camera.main.WorldToScreenPoint(pos);
-		this.c_drawing.f_TouchDragg(vector.x, vector.y);
+		c_drawing.f_TouchDragg(vector.x, vector.y);
 	}
 	public void f_Up(Vector2 pos)
 	{
 		Vector2 vector = Camera.main.WorldToScreenPoint(pos);
-		this.c_drawing.f_TouchUp(vector.x, vector.y);
+		c_drawing.f_TouchUp(vector.x, vector.y);
 	}
 	public bool f_Color(int index, float value)
 	{
-		return this.c_drawing.f_FilledOn(index, value);
+		return c_drawing.f_FilledOn(index, value);
 	}
 	public void f_GetColor(int index)
 	{
-		this.c_drawing.f_FillColor(index);
+		c_drawing.f_FillColor(index);
 	}
 	public void f_ClearDraw()
 	{
-		this.c_drawing = null;
+		c_drawing = null;
 	}
 	public void f_Diametr(float diametr)
 	{
-		this.c_drawing.f_SetStrokeWidth(diametr);
+		c_drawing.f_SetStrokeWidth(diametr);
 	}
 }
