@@ -16,13 +16,11 @@ public class C_ButtonsDecorCake : MonoBehaviour {
 
 	public  void f_ActivButtons(bool _activ)
 	{
-		bool activ = true;
-
 		if(_activ == false)
 		{
 			ms_spriteRenderer.sprite = ms_sprite [1];
 		}
-		else if(_activ == activ)
+		else if(_activ)
 		{
 			ms_spriteRenderer.sprite = ms_sprite [0];
 		}

@@ -8,8 +8,7 @@ public class C_ButtonsPanelDecorCake : MonoBehaviour {
 	void OnMouseDown()
 	{
 		if (C_Variable.mc_this.m_activMove == true) {
-						GameObject decor;
-						decor = Instantiate (mh_prefabs, new Vector3 (transform.position.x, transform.position.y, -1.0f), Quaternion.identity) as GameObject;
+						GameObject decor = Instantiate (mh_prefabs, new Vector3 (transform.position.x, transform.position.y, -1.0f), Quaternion.identity);
 						decor.SetActive (true);
 						decor.GetComponent<C_DecorCake> ().f_StartGame (m_idDecor);
 				}

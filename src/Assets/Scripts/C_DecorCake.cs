@@ -52,8 +52,7 @@ public class C_DecorCake : MonoBehaviour {
 				if(_activ == true)
 				if(Input.GetMouseButton(0) == true)
 				{
-						Vector3 pos;
-						pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+						Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 						pos.z = -3.5f;
 						mh_trans.position = new Vector3(pos.x, pos.y + 0.2f, pos.z);
 				}
@@ -123,7 +122,7 @@ public class C_DecorCake : MonoBehaviour {
 				{
 					C_Cake.mc_this.f_RemuveCandle(mh_fire);
 				}
-					Destroy(this.gameObject);
+					Destroy(gameObject);
 			}
 		} 
 }

@@ -74,8 +74,7 @@ public class C_Knife : MonoBehaviour {
 	{
 		if(C_Variable.mc_this.m_activMove == true)
 		{
-			Vector3 _pos;
-			_pos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector3 _pos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			_pos.z = mh_trans.position.z;
 			mh_trans.position = _pos;
 			C_SaundMananger.mc_this.f_SaundLoop(21);

@@ -35,7 +35,7 @@ public class YManager:MonoBehaviour
 	{
 		if (mc_this == null)
 		{
-			GameObject adManager  = Instantiate( Resources.Load<GameObject>( "_YManager" )) as GameObject;
+			GameObject adManager  = Instantiate( Resources.Load<GameObject>( "_YManager" ));
 			adManager.name = "_YManager";
 			DontDestroyOnLoad(adManager);
 			mc_this = adManager.GetComponent<YManager>();
@@ -131,7 +131,7 @@ public class YManager:MonoBehaviour
 
 	static public void BannerSetBackgroundColor(Color _color)
 	{
-		YSDK.BannerSetBackgroundColor(((Extra.GetColorConversion(_color))));
+		YSDK.BannerSetBackgroundColor(Extra.GetColorConversion(_color));
 	}
 
 	static public void BannerShow()

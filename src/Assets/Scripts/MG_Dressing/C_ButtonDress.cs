@@ -13,12 +13,11 @@ public class C_ButtonDress : MonoBehaviour
     }
     public void f_ActivButtons(bool _activ)
     {
-        bool _true = true;
         if (!_activ)
         {
             ms_spriteRenderer.sprite = ms_sprite[1];
         }
-        else if (_activ == _true)
+        else if (_activ)
         {
             ms_spriteRenderer.sprite = ms_sprite[0];
         }

@@ -22,7 +22,7 @@ public class C_MG_Dressing : MonoBehaviour
         C_NextButton.OnClicked += f_NextLevel;
         mh_bg.SetActive(true);
         FindObjectOfType<C_PanelDressing>().f_Init();
-        mh_korzinaAnhor.localPosition = mh_korzinaAnhor.localPosition = new Vector3(Camera.main.ScreenToWorldPoint(Vector3.zero).x, mh_korzinaAnhor.localPosition.y, mh_korzinaAnhor.localPosition.z);
+        mh_korzinaAnhor.localPosition = new Vector3(Camera.main.ScreenToWorldPoint(Vector3.zero).x, mh_korzinaAnhor.localPosition.y, mh_korzinaAnhor.localPosition.z);
         mh_korzina.localPosition = new Vector3(-0.45f, mh_korzina.localPosition.y, mh_korzina.localPosition.z);
         C_Player.mc_this.f_DressingPlayer();
         StartCoroutine("IEStartGame");

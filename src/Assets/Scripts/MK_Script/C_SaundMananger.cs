@@ -116,7 +116,7 @@ public class C_SaundMananger : MonoBehaviour
             ma_bgAudio.volume = _step;
             yield return null;
         }
-        if (_id < 12 && _id!=10)
+        if (_id < ma_bgClip.Length && _id!=10)
         {
             ma_bgAudio.Stop();
             ma_bgAudio.clip = ma_bgClip[_id];
