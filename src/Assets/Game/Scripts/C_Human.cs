@@ -3,7 +3,7 @@ using UnityEngine;
 public class C_Human : MonoBehaviour
 {
 	private Transform mh_trans;
-    private bool _activLatter = false;
+    private bool _activ = false;
     public int _idHeart = 0;
 
     public void f_StartGame()
@@ -12,7 +12,7 @@ public class C_Human : MonoBehaviour
 
         mh_trans.localRotation = new Quaternion(0, 0, Random.Range(-0.2f, 0.2f), 1);
 
-        _activLatter = true;
+        _activ = true;
     }
     public void f_StartScale(float _scale)
     {
@@ -21,14 +21,14 @@ public class C_Human : MonoBehaviour
 
     private void Update()
     {
-        if(_activLatter && Input.GetMouseButtonUp(0))
+        if(_activ && Input.GetMouseButtonUp(0))
         {
             if(C_Drawing.mc_this.f_Color(_idHeart, 0.8f))
             {
                 C_Particle.f_ActivParticle(transform.position, -0.1f);
                 C_Variable.mc_this.m_count--;
                 C_Drawing.mc_this.f_GetColor(_idHeart);
-                _activLatter = false;
+                _activ = false;
 
                 if (C_Variable.mc_this.m_count <= 0)
                 {

@@ -44,8 +44,8 @@ public class C_BalonsFinal : MonoBehaviour
 
 	public void f_Reloaded(int _id)
 	{
-		int a = Random.Range(0, ms_sprite.Length);
-		c_ballonFinalMuver[_id].f_StartGame(ms_sprite[a], mc_color[a], -_id/100);
+		int _idSprite = Random.Range(0, ms_sprite.Length);
+		c_ballonFinalMuver[_id].f_StartGame(ms_sprite[_idSprite], mc_color[_idSprite], -_id/100);
 	}
 
 	public void f_DoneGame()

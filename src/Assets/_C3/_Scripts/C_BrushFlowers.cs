@@ -71,9 +71,9 @@ public class C_BrushFlowers : MonoBehaviour
 		if (C_Variable.mc_this.m_activMove)
 		{
 			C_SaundMananger.mc_this.f_SaundLoop(3);
-			Vector3 _mp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			_mp.z = mh_trans.position.z;
-			mh_trans.position = _mp;
+			Vector3 _pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			_pos.z = mh_trans.position.z;
+			mh_trans.position = _pos;
 			C_Drawing.mc_this.f_Draw(mh_ray.position);
 		}
 	}

@@ -71,9 +71,9 @@ public class C_BallonDecor : MonoBehaviour
             {
                 if (Input.GetMouseButton(0))
                 {
-                    Vector3 screenPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                    screenPosition.z = -2;
-                    mh_trans.position = screenPosition;
+                    Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                    mousePos.z = -2;
+                    mh_trans.position = mousePos;
                 }
                 else if (Input.GetMouseButtonUp(0))
                 {

@@ -70,9 +70,9 @@ public class C_GarlandDecorMuve : MonoBehaviour
     {
         if (C_PanelDecor._idDecorWork == 1)
         {
-            Vector3 screenPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            screenPosition.z = -1;
-            mh_trans.position = screenPosition;
+            Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            mousePos.z = -1;
+            mh_trans.position = mousePos;
         }
 
     }

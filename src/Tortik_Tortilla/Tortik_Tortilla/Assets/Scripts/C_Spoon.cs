@@ -73,20 +73,20 @@ public class C_Spoon : MonoBehaviour
     {
         if (C_Variable.mc_this.m_activMove)
         {
-            Vector3 screenPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            screenPosition.z = mh_trans.position.z;
-            mh_trans.position = screenPosition;
+            Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            mousePos.z = mh_trans.position.z;
+            mh_trans.position = mousePos;
         }
         else if (C_Variable.mc_this.m_doneWork)
         {
             C_SaundMananger.mc_this.f_SaundLoop(14);
 
-            float _rotate = 0;
+            float _addX = 0;
 
             if (mh_trans.position.x < 0.23f && mh_trans.position.x > -0.1f)
             {
-                _rotate += Input.GetAxis("Mouse X") * 0.5f * Time.deltaTime;
-                mh_trans.position = new Vector3(mh_trans.position.x + _rotate, mh_trans.position.y, mh_trans.position.z);
+                _addX += Input.GetAxis("Mouse X") * 0.5f * Time.deltaTime;
+                mh_trans.position = new Vector3(mh_trans.position.x + _addX, mh_trans.position.y, mh_trans.position.z);
             }
             else
             {

@@ -67,30 +67,30 @@ public class C_SugarMuve : MonoBehaviour
     {
         if (C_Variable.mc_this.m_activMove)
         {
-            Vector3 screenPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            screenPosition.z = mh_trans.position.z;
-            mh_trans.position = screenPosition;
+            Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            mousePos.z = mh_trans.position.z;
+            mh_trans.position = mousePos;
         }
         else if (C_Variable.mc_this.m_doneWork)
         {
             C_SaundMananger.mc_this.f_SaundLoop(11);
-            float _rotate = 0;
+            float _addX = 0;
             if (mh_trans.position.x < 0.2f && mh_trans.position.x > -0.4f)
             {
-                _rotate += Input.GetAxis("Mouse X") * 2 * Time.deltaTime;
+                _addX += Input.GetAxis("Mouse X") * 2 * Time.deltaTime;
             }
             else
             {
                 if (mh_trans.position.x > 0.2f)
                 {
-                    _rotate -= 1 * Time.deltaTime;
+                    _addX -= 1 * Time.deltaTime;
                 }
                 else if (mh_trans.position.x < -0.4f)
                 {
-                    _rotate += 1 * Time.deltaTime;
+                    _addX += 1 * Time.deltaTime;
                 }
             }
-            mh_trans.position = new Vector3(mh_trans.position.x + _rotate, mh_trans.position.y, mh_trans.position.z);
+            mh_trans.position = new Vector3(mh_trans.position.x + _addX, mh_trans.position.y, mh_trans.position.z);
 
             C_Variable.mc_this.m_time += 1 * Time.deltaTime;
             if (C_Variable.mc_this.m_particleWork == false && C_Variable.mc_this.m_time > 4)
