@@ -35,18 +35,18 @@ public class C_Drawing : MonoBehaviour
 	}
 	public void f_Down(Vector2 pos)
 	{
-		Vector2 vector = Camera.main.WorldToScreenPoint(pos);
-		c_drawing.f_TouchDown(vector.x, vector.y);
+		Vector2 _screenPos = Camera.main.WorldToScreenPoint(pos);
+		c_drawing.f_TouchDown(_screenPos.x, _screenPos.y);
 	}
 	public void f_Draw(Vector2 pos)
 	{
-		Vector2 vector = Camera.main.WorldToScreenPoint(pos);
-		c_drawing.f_TouchDragg(vector.x, vector.y);
+		Vector2 _screenPos = Camera.main.WorldToScreenPoint(pos);
+		c_drawing.f_TouchDragg(_screenPos.x, _screenPos.y);
 	}
 	public void f_Up(Vector2 pos)
 	{
-		Vector2 vector = Camera.main.WorldToScreenPoint(pos);
-		c_drawing.f_TouchUp(vector.x, vector.y);
+		Vector2 _screenPos = Camera.main.WorldToScreenPoint(pos);
+		c_drawing.f_TouchUp(_screenPos.x, _screenPos.y);
 	}
 	public bool f_Color(int index, float value)
 	{

@@ -27,14 +27,14 @@ public class C_Animation : MonoBehaviour
 	{
 		C_SaundMananger.mc_this.f_Player(Random.Range(3, 12));
 		ma_anim[_idPlayer].ResetTrigger(m_name);
-		int num = Random.Range(0, 4);
-		if (num != 0)
+		int _idTrigger = Random.Range(0, 4);
+		if (_idTrigger != 0)
 		{
-			if (num != 1)
+			if (_idTrigger != 1)
 			{
-				if (num != 2)
+				if (_idTrigger != 2)
 				{
-					if (num == 3)
+					if (_idTrigger == 3)
 					{
 						m_name = "Happy_3";
 						ma_anim[_idPlayer].SetTrigger(m_name);
@@ -62,10 +62,10 @@ public class C_Animation : MonoBehaviour
 	public void f_LookLeft(int _idPlayer)
 	{
 		ma_anim[_idPlayer].ResetTrigger(m_name);
-		int num = Random.Range(0, 2);
-		if (num != 0)
+		int _idTrigger = Random.Range(0, 2);
+		if (_idTrigger != 0)
 		{
-			if (num == 1)
+			if (_idTrigger == 1)
 			{
 				m_name = "LookingLeft_0";
 				ma_anim[_idPlayer].SetTrigger(m_name);
@@ -81,10 +81,10 @@ public class C_Animation : MonoBehaviour
 	public void f_LookRight(int _idPlayer)
 	{
 		ma_anim[_idPlayer].ResetTrigger(m_name);
-		int num = Random.Range(0, 2);
-		if (num != 0)
+		int _idTrigger = Random.Range(0, 2);
+		if (_idTrigger != 0)
 		{
-			if (num == 1)
+			if (_idTrigger == 1)
 			{
 				m_name = "LookingRight_0";
 				ma_anim[_idPlayer].SetTrigger(m_name);
@@ -119,10 +119,10 @@ public class C_Animation : MonoBehaviour
 	{
 		C_SaundMananger.mc_this.f_Player(1);
 		ma_anim[_idPlayer].ResetTrigger(m_name);
-		int num = Random.Range(0, 2);
-		if (num != 0)
+		int _idTrigger = Random.Range(0, 2);
+		if (_idTrigger != 0)
 		{
-			if (num == 1)
+			if (_idTrigger == 1)
 			{
 				m_name = "Finish_1";
 				ma_anim[_idPlayer].SetTrigger(m_name);
@@ -137,14 +137,14 @@ public class C_Animation : MonoBehaviour
 	}
 	public void f_Final(int _idPlayer)
 	{
-		int num = Random.Range(0, 4);
-		if (num != 0)
+		int _idTrigger = Random.Range(0, 4);
+		if (_idTrigger != 0)
 		{
-			if (num != 1)
+			if (_idTrigger != 1)
 			{
-				if (num != 2)
+				if (_idTrigger != 2)
 				{
-					if (num == 3)
+					if (_idTrigger == 3)
 					{
 						ma_anim[_idPlayer].SetTrigger("Happy_3");
 					}
