@@ -17,21 +17,21 @@ public class C_PlayerChoesePlayer : MonoBehaviour
         StopCoroutine("IEMovePlayer");
         switch (_direction)
         {
-            case (-1):
+            case -1:
                 C_Animation.mc_this.f_Walk(0);
                 C_Animation.mc_this.f_Walk(1);
                 C_Animation.mc_this.f_Walk(2);
                 C_Animation.mc_this.f_Walk(3);
                 m_stepDirection = -2.85f;
                 break;
-            case (1):
+            case 1:
                 C_Animation.mc_this.f_Walk(0);
                 C_Animation.mc_this.f_Walk(1);
                 C_Animation.mc_this.f_Walk(2);
                 C_Animation.mc_this.f_Walk(3);
                 m_stepDirection = 2.85f;
                 break;
-            case (0):
+            case 0:
                 C_MG_ChoosePlayer.mc_this.f_DoneMove();
                 m_stepDirection = 0;
                 break;
