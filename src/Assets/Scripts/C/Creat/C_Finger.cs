@@ -45,7 +45,7 @@ public class C_Finger : MonoBehaviour
 			ac_fingerMuveY.MoveKey(0, new Keyframe(0f, startPos));
 			ac_fingerMuveY.MoveKey(1, new Keyframe(1f, donePos));
 		}
-		else if (direction)
+		else
 		{
 			ac_fingerMuveX.MoveKey(0, new Keyframe(0f, startPos));
 			ac_fingerMuveX.MoveKey(1, new Keyframe(1f, donePos));
