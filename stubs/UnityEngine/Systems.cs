@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's static services the scripts call (Time, Screen, Input, Camera,
-// Physics, Physics2D, Random, Application, Debug, Resources, SceneManager), and, marked as the
+// Physics, Physics2D, Mathf, Random, Application, Debug, Resources, SceneManager), and, marked as the
 // stand-in's own, the Host calls with which the example plays Unity's player.
 using System;
 using System.Collections.Generic;
@@ -142,6 +142,12 @@ namespace UnityEngine
             }
             return default;
         }
+    }
+
+    public static class Mathf
+    {
+        public static int Max(int a, int b) => Math.Max(a, b);
+        public static int Min(int a, int b) => Math.Min(a, b);
     }
 
     public static class Random

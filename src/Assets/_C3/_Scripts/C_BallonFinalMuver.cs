@@ -59,7 +59,7 @@ public class C_BallonFinalMuver : MonoBehaviour
 		while(_step < ms_usedSprite.Length - 1)
 		{
 			_step += 10 * Time.deltaTime;
-			ms_usedSpriteRenderer.sprite = ms_usedSprite[(int)_step];
+			ms_usedSpriteRenderer.sprite = ms_usedSprite[Mathf.Min((int)_step, ms_usedSprite.Length - 1)];
 			yield return null;
 		}
 		ms_usedSpriteRenderer.enabled = false;

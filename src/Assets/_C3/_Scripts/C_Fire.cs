@@ -19,7 +19,7 @@ public class C_Fire : MonoBehaviour
 		while(_step > 0)
 		{
 			_step -= 10 * Time.deltaTime;
-			ms_spriteRenderer.sprite = ms_sprite[(int)_step];
+			ms_spriteRenderer.sprite = ms_sprite[Mathf.Max((int)_step, 0)];
 			yield return null;
 		}
 		f_StartGame();

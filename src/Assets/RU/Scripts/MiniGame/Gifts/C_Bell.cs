@@ -69,7 +69,7 @@ public class C_Bell : MonoBehaviour
         while(_step < ms_sprite.Length - 1)
         {
             _step += 10 * Time.deltaTime;
-            ms_spriteRenderer.sprite = ms_sprite[(int)_step];
+            ms_spriteRenderer.sprite = ms_sprite[Mathf.Min((int)_step, ms_sprite.Length - 1)];
             yield return null;
         }
 

@@ -54,7 +54,7 @@ public class C_Door : MonoBehaviour
         while (_step < ms_sprite.Length - 1)
         {
             _step += 12 * Time.deltaTime;
-            ms_spriteRenderer.sprite = ms_sprite[(int)_step];
+            ms_spriteRenderer.sprite = ms_sprite[Mathf.Min((int)_step, ms_sprite.Length - 1)];
             yield return null;
         }
 
@@ -74,7 +74,7 @@ public class C_Door : MonoBehaviour
         while(_step > 0)
         {
             _step -= 12 * Time.deltaTime;
-            ms_spriteRenderer.sprite = ms_sprite[(int)_step];
+            ms_spriteRenderer.sprite = ms_sprite[Mathf.Max((int)_step, 0)];
             yield return null;
         }
     }
