@@ -116,6 +116,8 @@ public class C_Flour : MonoBehaviour
             {
                 if (_raycastHit.collider.CompareTag("Plate"))
                     f_SetWork(-0.2f, 0.0f, -0.9f);
+                else
+                    f_SetPos(m_startPos.x, m_startPos.y, true);
             }
             else
                 f_SetPos(m_startPos.x, m_startPos.y, true);

@@ -169,6 +169,10 @@ public class C_Mixer : MonoBehaviour
                 {
                     f_SetWork(0.4f, 0.32f, 0f);
                 }
+                else
+                {
+                    f_SetPos(m_startPos.x, m_startPos.y, true);
+                }
             }
             else
             {

@@ -125,6 +125,10 @@ public class C_Spoon : MonoBehaviour
                 {
                     f_SetWork(0.12f, 0, 0.9f);
                 }
+                else
+                {
+                    f_SetPos(m_startPos.x, m_startPos.y, true);
+                }
             }
             else
             {

@@ -114,6 +114,10 @@ public class C_SugarMuve : MonoBehaviour
                 {
                     f_SetWork(-0.2f, 0, -0.9f);
                 }
+                else
+                {
+                    f_SetPos(m_startPos.x, m_startPos.y, true);
+                }
             }
             else
             {
