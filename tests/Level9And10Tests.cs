@@ -57,6 +57,8 @@ public class Level9And10Tests
         Assert.False(Play.f_Find("BallonFinal_3").GetComponent<SpriteRenderer>().enabled);
         Play.f_Do("wait 1");
         Assert.True(Play.f_Find("BallonFinal_3").GetComponent<SpriteRenderer>().enabled);
+        // It comes back at its own depth, not at the first balloon's.
+        Assert.Equal(-0.03f, Play.f_Find("BallonFinal_3").transform.localPosition.z, 3);
 
         // The two candles set in level 7 stand lit on the cake; the balloons fly once the last is blown out.
         Assert.Equal("FinalCakePlace", Play.f_Find("Cake").transform.parent.name);

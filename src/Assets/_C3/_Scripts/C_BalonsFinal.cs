@@ -45,7 +45,7 @@ public class C_BalonsFinal : MonoBehaviour
 	public void f_Reloaded(int _id)
 	{
 		int _idSprite = Random.Range(0, ms_sprite.Length);
-		c_ballonFinalMuver[_id].f_StartGame(ms_sprite[_idSprite], mc_color[_idSprite], -_id/100);
+		c_ballonFinalMuver[_id].f_StartGame(ms_sprite[_idSprite], mc_color[_idSprite], -_id/100f);
 	}
 
 	public void f_DoneGame()
